@@ -1,0 +1,39 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+using Delta.LiveMM.Diagram.Runtime;
+
+namespace Delta.LiveMM.Diagram.Operation
+{
+    /// <summary>
+    /// Trigger operation that unlinks input e from node n. The pair n and e is enough to reverse
+    /// it.
+    /// </summary>
+    public class NodeRemoveInput : Trigger, IOperation {
+
+        private IMetaObject n;
+		        private IMetaObject e;
+
+        public NodeRemoveInput(IMetaObject n,
+				               IMetaObject e) {
+            languageType = typeof(Language);
+            this.n = n;
+            this.e = e;
+        }
+
+        /// <summary>
+        /// Node n is the subject, not the removed edge e.
+        /// </summary>
+        public override IMetaObject getSubject() { return n; }
+        public IMetaObject getN() { return n; }
+        public IMetaObject getE() { return e; }
+
+        public void setN(IMetaObject n) { this.n = n; }
+        public void setE(IMetaObject e) { this.e = e; }
+
+        /// <summary>
+        /// Dispatches to the NodeRemoveInput overload of visit.
+        /// </summary>
+        public void accept(IVisitor visitor) { visitor.visit(this); }
+
+    }
+}

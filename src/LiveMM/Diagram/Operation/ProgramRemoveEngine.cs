@@ -1,0 +1,69 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+
+
+namespace Delta.LiveMM.Diagram.Operation
+{
+    /// <summary>
+    /// Remove a graph engine from the program
+    /// </summary>
+    public class ProgramRemoveEngine : Effect, IOperation
+    {
+        /// <summary>
+        /// The program
+        /// </summary>
+        IMetaObject p;
+        /// <summary>
+        /// The removed graph engine
+        /// </summary>
+        IMetaObject e;
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ProgramRemoveEngine"/> class.
+        public ProgramRemoveEngine(IMetaObject p, IMetaObject e) {
+            // The language type is fixed at construction, so every instance of this operation
+            // belongs to the diagram runtime language whatever its arguments are.
+            this.languageType = typeof(Delta.LiveMM.Diagram.Runtime.Language);
+            this.p = p;
+            this.e = e;
+        }
+        /// <summary>
+        /// Returns the subject meta object
+        /// </summary>
+        public override IMetaObject getSubject() {
+            return p;
+        }
+        /// <summary>
+        /// Returns the program
+        /// </summary>
+        public IMetaObject getP() {
+            return p;
+        }
+        /// <summary>
+        /// Returns the removed graph engine
+        /// </summary>
+        public IMetaObject getE() {
+            return e;
+        }
+        /// <summary>
+        /// Sets the program
+        /// </summary>
+        /// <param name="p">The program</param>
+        public void setP(IMetaObject p) {
+            this.p = p;
+        }
+        /// <summary>
+        /// Sets the removed graph engine
+        /// </summary>
+        /// <param name="e">The removed graph engine</param>
+        public void setE(IMetaObject e) {
+            this.e = e;
+        }
+        /// <summary>
+        /// Call the visit method for the effect
+        /// </summary>
+        /// <param name="visitor">The visitor</param>
+        public void accept(IVisitor visitor) {
+            visitor.visit(this);
+        }
+    }
+}

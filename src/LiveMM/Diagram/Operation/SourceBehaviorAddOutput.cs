@@ -1,0 +1,69 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+
+
+namespace Delta.LiveMM.Diagram.Operation
+{
+    /// <summary>
+    /// Add an output variable name to source behavior
+    /// </summary>
+    public class SourceBehaviorAddOutput : Trigger, IOperation
+    {
+        /// <summary>
+        /// The subject metaobject
+        /// </summary>
+        IMetaObject b;
+        /// <summary>
+        /// The name value of the output port to add
+        /// </summary>
+        IMetaObject f;
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SourceBehaviorAddOutput"/> class.
+        public SourceBehaviorAddOutput(IMetaObject b, IMetaObject f) {
+            // The output name is held as a meta object, not a string. Duplicates are not checked
+            // here.
+            this.languageType = typeof(Delta.LiveMM.Diagram.Runtime.Language);
+            this.b = b;
+            this.f = f;
+        }
+        /// <summary>
+        /// Returns the subject metaobject
+        /// </summary>
+        public override IMetaObject getSubject() {
+            return b;
+        }
+        /// <summary>
+        /// Returns the subject metaobject
+        /// </summary>
+        public IMetaObject getB() {
+            return b;
+        }
+        /// <summary>
+        /// Returns the name value of the output port to add
+        /// </summary>
+        public IMetaObject getF() {
+            return f;
+        }
+        /// <summary>
+        /// Sets the subject metaobject
+        /// </summary>
+        /// <param name="b">The subject metaobject</param>
+        public void setB(IMetaObject b) {
+            this.b = b;
+        }
+        /// <summary>
+        /// Sets the name value of the output port to add
+        /// </summary>
+        /// <param name="f">The name value of the output port to add</param>
+        public void setF(IMetaObject f) {
+            this.f = f;
+        }
+        /// <summary>
+        /// Call the visit method for the trigger
+        /// </summary>
+        /// <param name="visitor">The visitor</param>
+        public void accept(IVisitor visitor) {
+            visitor.visit(this);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Delta.LiveMM.RTState.Runtime;
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+
+namespace Delta.LiveMM.RTState.Operation
+{
+    /// <summary>
+    /// Effect that links a game to an engine. Engine deletion uses the game's own delete instead of
+    /// this class's counterpart.
+    /// </summary>
+    public class MMEngineAddGame : Effect , IOperation
+    {
+        private IMetaObject engine;
+        private IMetaObject game;
+
+        public MMEngineAddGame(IMetaObject engine , IMetaObject game )
+        {
+            this.languageType = typeof(Language);
+            this.engine = engine;
+            this.game = game;
+        }
+        /// <summary>
+        /// The subject is the engine.
+        /// </summary>
+        public override IMetaObject getSubject()
+        {
+            return engine;
+        }
+
+        public IMetaObject getEngine() { return engine; }
+        public IMetaObject getGame() { return game; }
+        public void setEngine(IMetaObject engine) { this.engine = engine; }
+        public void setGame(IMetaObject game) { this.game = game; }
+
+        public void accept(IVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+    }
+}
