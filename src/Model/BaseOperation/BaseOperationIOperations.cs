@@ -24,25 +24,25 @@ namespace Delta.Model.BaseOperation
     /// </summary>
     public interface IVisitor
     {
-        void visit(Operation.ObjectCreate op);
-        void visit(Operation.ObjectDelete op);
-        void visit(Operation.ObjectKey op);
-        void visit(Operation.ObjectSet op);
+        void visit(ObjectCreate op);
+        void visit(ObjectDelete op);
+        void visit(ObjectKey op);
+        void visit(ObjectSet op);
 
-        void visit(Operation.ListInsert op);
-        void visit(Operation.ListRemove op);
+        void visit(ListInsert op);
+        void visit(ListRemove op);
         /// <summary>
         /// Push and pop work at the list's end; insert, remove and set take a position.
         /// </summary>
-        void visit(Operation.ListPush op);
-        void visit(Operation.ListPop op);
-        void visit(Operation.ListSet op);
+        void visit(ListPush op);
+        void visit(ListPop op);
+        void visit(ListSet op);
 
-        void visit(Operation.SetAdd op);
-        void visit(Operation.SetRemove op);
+        void visit(SetAdd op);
+        void visit(SetRemove op);
 
-        void visit(Operation.MapAdd op);
-        void visit(Operation.MapRemove op);
-        void visit(Operation.MapSet op);
+        void visit(MapAdd op);
+        void visit(MapRemove op);
+        void visit(MapSet op);
     }
 }

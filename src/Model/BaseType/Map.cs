@@ -47,9 +47,9 @@ namespace Delta.Model.BaseType
             return ContainsKey(k);
         }
 
-        public List<Object> getKeys()
+        public System.Collections.Generic.List<Object> getKeys()
         {
-            List<Object> objects = new List<Object>();
+            System.Collections.Generic.List<Object> objects = new System.Collections.Generic.List<Object>();
 
             foreach (K key in Keys)
                 objects.Add(key);
