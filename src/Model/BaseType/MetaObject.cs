@@ -4,7 +4,7 @@ namespace Delta.Model.BaseType
 {
     /// <summary>
     /// Meta object of an object of type T. It is ISSUED with its key, BOUND once the object exists
-    /// and RETIRED when it is deleted. A retired meta object keeps its last object, so that
+    /// and RETIRED when it is deleted. The Patcher keeps the last object of a retired one, so
     /// creating it again brings back the same instance.
     /// </summary>
     public class MetaObject<T> : IMetaObject
@@ -51,14 +51,6 @@ namespace Delta.Model.BaseType
         public T2 getObject<T2>()
         {
             return (T2) getObject();
-        }
-
-        /// <summary>
-        /// The object a retired meta object held last, or null.
-        /// </summary>
-        public object getRetainedObject()
-        {
-            return obj;
         }
 
         public Type getObjectType()

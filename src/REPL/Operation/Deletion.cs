@@ -1,0 +1,42 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+using Delta.Model.QualifiedName;
+using Delta.REPL.Runtime;
+
+namespace Delta.REPL.Operation
+{
+    /// <summary>
+    /// Trigger that removes a declared variable from the symbol table, which is its subject.
+    /// </summary>
+    public class Deletion : Trigger, ICommand
+    {
+        private readonly Field name;
+        private IMetaObject symbolTable;
+
+        public Deletion(Field name) : base()
+        {
+            languageType = typeof(Language);
+            this.name = name;
+        }
+
+        public Field getName()
+        {
+            return name;
+        }
+
+        public void setSymbolTable(IMetaObject symbolTable)
+        {
+            this.symbolTable = symbolTable;
+        }
+
+        public void accept(IVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+
+        public override IMetaObject getSubject()
+        {
+            return symbolTable;
+        }
+    }
+}
