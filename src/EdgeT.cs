@@ -6,5 +6,6 @@ public enum EdgeT
     Error = 0,
     Flow = 1,
     Trigger = 2,
-    Condition = 3
+    Condition = 3,
+    Undefined = 4
 }

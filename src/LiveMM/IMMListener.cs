@@ -4,7 +4,6 @@ using Antlr4.Runtime.Misc;
 using Delta.LiveMM.Diagram.Interface;
 using Delta.LiveMM.Diagram.Model;
 using Delta.LiveMM.Expression.Model;
-using Act = Delta.LiveMM.Diagram.Model.Act;
 using Edge = Delta.LiveMM.Diagram.Model.Edge;
 using Node = Delta.LiveMM.Diagram.Model.Node;
 using Language = Delta.LiveMM.Diagram.Runtime.Language;

@@ -1,5 +1,4 @@
 using Antlr4.Runtime.Misc;
-using Act = Delta.LiveMM.Diagram.Model.Act;
 
 namespace Delta.LiveMM
 {

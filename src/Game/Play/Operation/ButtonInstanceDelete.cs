@@ -3,8 +3,6 @@ using Delta.LiveMM.RTState.Model;
 using Delta.LiveMM.RTState.Operation;
 using Delta.Model.BaseType;
 using Delta.Model.DesignSpace;
-using Delta.Runtime.Change;
-using Delta.Runtime.Change.ChangeOperation;
 
 
 namespace Delta.Game.Play.Operation

@@ -1,7 +1,5 @@
 using Delta.Model.BaseType;
 using Delta.Model.DesignSpace;
-using Delta.Runtime.Change;
-using Delta.Runtime.Change.ChangeOperation;
 
 
 namespace Delta.Game.Play.Operation

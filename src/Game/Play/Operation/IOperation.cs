@@ -1,8 +1,6 @@
 using Delta.Game.Play.Model;
 using Delta.Game.Play.Operation;
 using Delta.Game.Play.Runtime;
-using Delta.Model.MetaType;
-using Delta.Model.Notification;
 using Delta.Runtime;
 
 namespace Delta.Game.Play.Operation

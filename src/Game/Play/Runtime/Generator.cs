@@ -5,7 +5,6 @@ using Delta.Game.UI.Model;
 using Delta.LiveMM.RTState.Model;
 using Delta.Model.BaseOperation;
 using Delta.Model.BaseType;
-using Delta.Model.BaseType.TypeName;
 using Delta.Model.QualifiedName;
 using Delta.Model.DesignSpace;
 using Delta.Runtime;
@@ -15,7 +14,7 @@ namespace Delta.Game.Play.Runtime {
     /// Expands each game-level operation into the primitive object and map operations it carries,
     /// so the runtime can apply them and the inverter can reverse them.
     /// </summary>
-    public class Generator : IGenerator, IVisitor {
+    public class Generator : IGenerator, Delta.Game.Play.Operation.IVisitor {
 
         public Generator(Patcher patcher) {
             this.patcher = patcher;

@@ -1,7 +1,6 @@
 using Delta.Game.Play.Model;
 using Delta.Game.Play.Operation;
 using Delta.Model.BaseType;
-using Delta.Model.BaseType.TypeName;
 using Delta.Model.DesignSpace;
 using Delta.Runtime;
 
@@ -10,7 +9,7 @@ namespace Delta.Game.Play.Runtime {
     /// Builds the opposite game operation for undo. Create and delete pairs and add and remove
     /// pairs swap, and their primitive operations are inverted through the base inverter.
     /// </summary>
-    public class Inverter : IInverter, IVisitor {
+    public class Inverter : IInverter, Delta.Game.Play.Operation.IVisitor {
 
         public Inverter() {
             this.inverter = new Delta.Runtime.Inverter();

@@ -26,7 +26,7 @@ namespace Delta.Game.Play.Runtime
 
         /// <param name="node">The root node of the model to marshal into the runtime.</param>
         /// <returns>true if data of the model was correctly set to the runtime, this model will have meta objects bounded.</returns>
-        public bool marshal(INode node)
+        public bool marshal(Delta.Game.Play.Model.INode node)
         {
             // Double dispatch picks the visit overload for the node's concrete type; the result is
             // always true because nothing here reports failure.

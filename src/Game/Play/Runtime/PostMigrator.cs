@@ -38,7 +38,7 @@ namespace Delta.Game.Play.Runtime
         public void postMigrate(Event evt)
         {
             // Events that are not play operations are ignored.
-            IOperation posterior = evt as IOperation;
+            Delta.Game.Play.Operation.IOperation posterior = evt as Delta.Game.Play.Operation.IOperation;
             posterior?.accept(this);
         }
         

@@ -24,7 +24,7 @@ namespace Delta.Game.Play.Runtime
 
         public void preMigrate(Event evt)
         {
-            IOperation posterior = evt as IOperation;
+            Delta.Game.Play.Operation.IOperation posterior = evt as Delta.Game.Play.Operation.IOperation;
             posterior?.accept(this);
         }
         

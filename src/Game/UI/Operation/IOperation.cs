@@ -1,8 +1,6 @@
 using Delta.Game.UI.Model;
 using Delta.Game.UI.Operation;
 using Delta.Game.UI.Runtime;
-using Delta.Model.MetaType;
-using Delta.Model.Notification;
 using Delta.Runtime;
 
 namespace Delta.Game.UI.Operation

@@ -1,11 +1,8 @@
 using System;
-using Delta.Model.BaseObject;
 using Delta.Model.BaseOperation;
 using Delta.Model.BaseType;
 using Delta.Model.DesignSpace;
-using Delta.Model.Exceptions;
 using Delta.Model.QualifiedName;
-using Delta.Model.TypeSystem;
 using Delta.Runtime;
 using Delta.Game.Play.Model;
 using Delta.Game.UI.Model;

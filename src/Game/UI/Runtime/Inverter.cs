@@ -8,7 +8,7 @@ namespace Delta.Game.UI.Runtime
     /// Produces the undo counterpart of each UI operation by visiting it; the result is left in iOp
     /// and read back by invert.
     /// </summary>
-    public class Inverter : IInverter, IVisitor
+    public class Inverter : IInverter, Delta.Game.UI.Operation.IVisitor
     {
         private Delta.Runtime.Inverter inverter;
         private IOperation iOp;

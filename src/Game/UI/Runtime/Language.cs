@@ -1,7 +1,6 @@
 using Delta.Game.UI.Operation;
 using Delta.Model.BaseType;
 using Delta.Model.DesignSpace;
-using Delta.Model.DynamicSpace;
 using Delta.Runtime;
 using System;
 

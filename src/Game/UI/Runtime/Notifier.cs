@@ -11,7 +11,7 @@ namespace Delta.Game.UI.Runtime
     /// Sends each operation to the listeners it concerns. Most loops iterate over a copy of the
     /// list so that a listener may add or remove observers while it is being called.
     /// </summary>
-    public class Notifier : IVisitor
+    public class Notifier : Delta.Game.UI.Operation.IVisitor
     {
         private readonly Delta.Model.BaseType.List<GlobalHUDListener> globalListeners;
         private readonly Delta.Model.BaseType.List<HUDListener> hudListeners;

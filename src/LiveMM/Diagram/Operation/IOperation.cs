@@ -14,7 +14,7 @@ namespace Delta.LiveMM.Diagram.Operation
     /// One visit overload per operation kind. Every implementation must cover all of them, so any
     /// new operation means updating each visitor.
     /// </summary>
-    public interface IVisitor
+    public partial interface IVisitor
     {
         void visit(ConverterBehaviorCreate op);        
         void visit(ConverterBehaviorDelete op);
@@ -24,44 +24,20 @@ namespace Delta.LiveMM.Diagram.Operation
         /// </summary>
         void visit(ConverterBehaviorInitEdges op);
         void visit(ConverterBehaviorDeinitEdges op);        
-        void visit(ConverterBehaviorSetName op);
         void visit(ConverterBehaviorAddInput op);
         void visit(ConverterBehaviorAddOutput op);
         void visit(ConverterBehaviorAddTrigger op);
         void visit(ConverterBehaviorRemoveInput op);
         void visit(ConverterBehaviorRemoveOutput op);
-        void visit(ConverterBehaviorRemoveTrigger op);
         void visit(ConverterBehaviorAddCondition op);
         void visit(ConverterBehaviorRemoveCondition op);
         /// <summary>
         /// The Store operations record the converter's source, drain and trigger.
         /// </summary>
-        void visit(ConverterBehaviorStoreSource op);
-        void visit(ConverterBehaviorStoreDrain op);
-        void visit(ConverterBehaviorStoreTrigger op);
 
-        void visit(DrainBehaviorCreate op);
-        void visit(DrainBehaviorDelete op);
-        void visit(DrainBehaviorSetName op);
-        void visit(DrainBehaviorAddInput op);
-        void visit(DrainBehaviorRemoveInput op);
-        void visit(DrainBehaviorAddOutput op);
-        void visit(DrainBehaviorRemoveOutput op);
-        void visit(DrainBehaviorAddTrigger op);
-        void visit(DrainBehaviorRemoveTrigger op);
-        void visit(DrainBehaviorAddCondition op);
-        void visit(DrainBehaviorRemoveCondition op);
         
-        void visit(EdgeCreate op);
-        void visit(EdgeDelete op);
-        void visit(EdgeSetName op);
-        void visit(EdgeSetSource op);
-        void visit(EdgeSetTarget op);
-        void visit(EdgeSetEdgeType op);
         void visit(EdgeSetVisible op);
         void visit(EdgeUpdateLocation op);
-        void visit(EdgeSetLocation op);
-        void visit(EdgeSetExpression op);
         void visit(EdgeTypeSuccess op);
         void visit(EdgeSyntaxError op);
         void visit(EdgeTypeError op);

@@ -12,7 +12,7 @@ namespace Delta.LiveMM.Diagram.Runtime
 	/// bodies are operations that no view reacts to, and they still cause the onUpdate pass in
 	/// notify.
 	/// </summary>
-	public class Notifier : IVisitor
+	public class Notifier : Delta.LiveMM.Diagram.Operation.IVisitor
 	{
 		/// <summary>
 		/// These are plain lists, so one listener may be registered more than once and is then

@@ -14,7 +14,7 @@ namespace Delta.LiveMM.Diagram.Runtime
     /// directly. Visits that have nothing to derive are left empty on purpose, so the visitor still
     /// covers every operation type.
     /// </summary>
-    public class PostMigrator : IPostMigrator, IVisitor
+    public class PostMigrator : IPostMigrator, Delta.LiveMM.Diagram.Operation.IVisitor
     {
         private readonly Patcher patcher;
         public PostMigrator(Patcher patcher) { this.patcher = patcher; }
@@ -24,7 +24,7 @@ namespace Delta.LiveMM.Diagram.Runtime
         /// dispatches when the cast succeeds.
         /// </summary>
         public void postMigrate(Event evt)
-        { (evt as IOperation)?.accept(this); }
+        { (evt as Delta.LiveMM.Diagram.Operation.IOperation)?.accept(this); }
 
         /// <summary>
         /// A converter is modelled as the visible node plus two hidden helper nodes. The source

@@ -3,7 +3,6 @@ using Delta.LiveMM.Diagram.Operation;
 using Delta.LiveMM.RTState.Model;
 using Delta.LiveMM.RTState.Operation;
 using Delta.Runtime;
-using Delta.Static;
 using Delta.Game.UI.Model;
 using Delta.Game.UI.Operation;
 using Delta.Model.BaseType;
@@ -16,7 +15,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
     /// pre-effects to the operation it is given and changes no model state itself. Operations that
     /// need no follow-up edits have empty visit methods.
     /// </summary>
-    public class PreMigrator : IPreMigrator, IVisitor {
+    public class PreMigrator : IPreMigrator, Delta.LiveMM.Diagram.Operation.IVisitor {
         private readonly Patcher patcher;
         public PreMigrator(Patcher patcher) {
             this.patcher = patcher; }
@@ -25,7 +24,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
         /// overload is chosen through its accept method.
         /// </summary>
         public void preMigrate(Event evt) {
-            if (evt is IOperation op) {
+            if (evt is Delta.LiveMM.Diagram.Operation.IOperation op) {
                 op.accept(this);
             }
         }

@@ -8,7 +8,7 @@ namespace Delta.LiveMM.Expression.Runtime
     /// Maps each expression operation to its inverse for undo. The result of the last visit is held
     /// in iOp, so one instance must not be shared across concurrent invert calls.
     /// </summary>
-    public class Inverter: Delta.Runtime.IInverter, IVisitor
+    public class Inverter: Delta.Runtime.IInverter, Delta.LiveMM.Expression.Operation.IVisitor
     {
         private Delta.Runtime.Inverter inverter;
 

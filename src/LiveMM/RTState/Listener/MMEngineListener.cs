@@ -21,8 +21,8 @@ namespace Delta.LiveMM.RTState.Listener
         /// Raised when a node instance fires, with the act and how that govern its flow.
         /// </summary>
         void onActivate(NodeInstance ni,
-            Diagram.Model.Act act,
-            Diagram.Model.How how);
+            Act act,
+            How how);
 
         /// <summary>
         /// amount is how many resources moved along the edge in this flow step.

@@ -1,8 +1,6 @@
 using System;
-using Delta.Model.BaseChange;
 using Delta.Model.BaseOperation;
 using Delta.Model.BaseType;
-using Delta.Model.CompositeChange;
 using Delta.Model.DesignSpace;
 using Delta.Model.QualifiedName;
 using Delta.LiveMM.RTState.Model;

@@ -15,7 +15,7 @@ namespace Delta.LiveMM.RTState.Runtime {
     /// engine is the engine the operation refers to. Operations with empty visit methods produce no
     /// specific callback.
     /// </summary>
-    public class Notifier : IVisitor {
+    public class Notifier : Delta.LiveMM.RTState.Operation.IVisitor {
 
         #region Attributes
 

@@ -17,7 +17,7 @@ namespace Delta.LiveMM.RTState.Runtime
     /// on the operation and does not apply them here, so anything read from the model reflects the
     /// state before those effects run.
     /// </summary>
-    public class PostMigrator: IPostMigrator, IVisitor
+    public class PostMigrator: IPostMigrator, Delta.LiveMM.RTState.Operation.IVisitor
     {
         private readonly Patcher patcher;
 
@@ -28,7 +28,7 @@ namespace Delta.LiveMM.RTState.Runtime
         
         public void postMigrate(Event evt)
         {
-            if (evt is IOperation op)
+            if (evt is Delta.LiveMM.RTState.Operation.IOperation op)
             {
                 op.accept(this);
             }

@@ -15,7 +15,7 @@ namespace Delta.LiveMM.RTState.Runtime
     /// engine deletion does any work here. Every other operation type passes through with nothing
     /// added.
     /// </summary>
-    public class PreMigrator : IPreMigrator, IVisitor
+    public class PreMigrator : IPreMigrator, Delta.LiveMM.RTState.Operation.IVisitor
     {
         private readonly Patcher patcher;
         public PreMigrator(Patcher patcher)
@@ -28,7 +28,7 @@ namespace Delta.LiveMM.RTState.Runtime
         /// </summary>
         public void preMigrate(Event evt)
         {
-            if (evt is IOperation op) op.accept(this);
+            if (evt is Delta.LiveMM.RTState.Operation.IOperation op) op.accept(this);
         }
 
         public void visit(DrainNodeInstanceCreate op)

@@ -1,0 +1,18 @@
+using Delta.Model.BaseType;
+
+namespace Delta.Game.Play.Model
+{
+    /// <summary>
+    /// The sprite of a HUD in play, showing the amount of the pool it is bound to.
+    /// </summary>
+    public class SpriteInstance : GameElement
+    {
+        [Reference]
+        public VieGame game;
+        [Reference]
+        public Delta.Game.UI.Model.Sprite sprite;
+        public int amount;
+
+        public override void accept(IVisitor visitor) { visitor.visit(this); }
+    }
+}

@@ -1,0 +1,63 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+
+namespace Delta.Game.Play.Operation
+{
+    /// <summary>
+    /// Records that the game element is the instance of the HUD element in the game.
+    /// </summary>
+    public class VieGameAddGameElement : Effect, IOperation
+    {
+        private IMetaObject g;
+        private IMetaObject hudElement;
+        private IMetaObject element;
+
+        public VieGameAddGameElement(IMetaObject g, IMetaObject hudElement, IMetaObject element)
+        {
+            languageType = typeof(Runtime.Language);
+            this.g = g;
+            this.hudElement = hudElement;
+            this.element = element;
+        }
+
+        public override IMetaObject getSubject()
+        {
+            return g;
+        }
+
+        public IMetaObject getG()
+        {
+            return g;
+        }
+
+        public IMetaObject getHudElement()
+        {
+            return hudElement;
+        }
+
+        public IMetaObject getElement()
+        {
+            return element;
+        }
+
+        public void setG(IMetaObject g)
+        {
+            this.g = g;
+        }
+
+        public void setHudElement(IMetaObject hudElement)
+        {
+            this.hudElement = hudElement;
+        }
+
+        public void setElement(IMetaObject element)
+        {
+            this.element = element;
+        }
+
+        public void accept(IVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+using Delta.LiveMM.RTState.Runtime;
+
+namespace Delta.LiveMM.RTState.Operation
+{
+    /// <summary>
+    /// Removes node instance ni at position pos from the push-all work list; the counterpart of
+    /// MMEngineAddPushAllWork.
+    /// </summary>
+    public class MMEngineRemovePushAllWork : Effect, IOperation
+    {
+        private IMetaObject engine;
+        private IntValue pos;
+        private IMetaObject ni;
+
+        public MMEngineRemovePushAllWork(IMetaObject engine, IntValue pos, IMetaObject ni)
+        {
+            languageType = typeof(Language);
+            this.engine = engine;
+            this.pos = pos;
+            this.ni = ni;
+        }
+
+        public override IMetaObject getSubject()
+        {
+            return engine;
+        }
+
+        public IMetaObject getEngine() { return engine; }
+        public IntValue getPos() { return pos; }
+        public IMetaObject getNi() { return ni; }
+        public void setEngine(IMetaObject engine) { this.engine = engine; }
+        public void setPos(IntValue pos) { this.pos = pos; }
+        public void setNi(IMetaObject ni) { this.ni = ni; }
+
+        public void accept(IVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using Delta.Model.BaseType;
+using Delta.Model.DesignSpace;
+using Delta.LiveMM.RTState.Runtime;
+
+namespace Delta.LiveMM.RTState.Operation
+{
+    /// <summary>
+    /// Trigger that sets the triggered flag of a node instance of any kind, through the effect of
+    /// its kind.
+    /// </summary>
+    public class NodeInstanceSetTriggered : Trigger, IOperation
+    {
+        private IMetaObject ni;
+        private BoolValue triggered;
+
+        public NodeInstanceSetTriggered(IMetaObject ni, BoolValue triggered)
+        {
+            languageType = typeof(Language);
+            this.ni = ni;
+            this.triggered = triggered;
+        }
+
+        public override IMetaObject getSubject()
+        {
+            return ni;
+        }
+
+        public IMetaObject getNi() { return ni; }
+        public BoolValue getTriggered() { return triggered; }
+        public void setNi(IMetaObject ni) { this.ni = ni; }
+        public void setTriggered(BoolValue triggered) { this.triggered = triggered; }
+
+        public void accept(IVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+    }
+}
