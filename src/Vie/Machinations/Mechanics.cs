@@ -2,13 +2,10 @@ using System;
 using Delta.LiveMM.Diagram.Interface;
 using Delta.LiveMM.Diagram.Model;
 using Delta.LiveMM.Diagram.Runtime;
-using Delta.LiveMM.Diagram.Visualisation.Lite;
 using Delta.LiveMM.RTState.Listener;
 using Delta.LiveMM.RTState.Model;
 using Delta.LiveMM.RTState.Runtime;
-using Delta.LiveMM.RTState.Visualisation.Lite;
 using Delta.Model.BaseType;
-using Delta.Model.Data;
 using Delta.Runtime;
 using Godot;
 using godot = Godot;
@@ -127,7 +124,7 @@ namespace Vie.Machinations
                         bool overOutput = mouseOverControls(output);
                         // A node is dropped only when a palette type is being dragged and the
                         // release point is outside the palette, editor and output panels.
-                        if(nodeType != NodeT.None && !overEditor && !overPalette && !overOutput)
+                        if(nodeType != NodeT.Error && !overEditor && !overPalette && !overOutput)
                         {
                             // Converts the mouse-up position into canvas coordinates: it adds the
                             // scroll offset, subtracts a fixed screen offset of 70 by 146, then

@@ -1,6 +1,5 @@
 using Delta.Game.Play.Interface;
 using Delta.Game.Play.Model;
-using System.Runtime.Remoting.Messaging;
 using Godot;
 using Vie.Debug;
 using Delta;

@@ -10,7 +10,6 @@ using Delta.Game.UI.Runtime;
 using Delta.Game.Play.Operation;
 using Delta.Game.Play.Runtime;
 using Delta.Game.UI.Operation;
-using Delta.Game.UI.DataType;
 using Delta.Runtime;
 using Vie.Debug;
 

@@ -6,7 +6,6 @@ using Object = Godot.Object;
 using Delta.Game.UI.Interface;
 using Delta.Game.UI.Model;
 using Delta.Game.UI.Runtime;
-using Delta.Game.UI.DataType;
 using Delta.Runtime;
 using Vie.Debug;
 

@@ -7,7 +7,6 @@ using Delta.Game.UI.Interface;
 using Delta.Game.UI.Model;
 using Delta.Game.UI.Runtime;
 using Delta.Game.Play.Runtime;
-using Delta.Game.UI.DataType;
 using Delta.Runtime;
 using Vie.Debug;
 
