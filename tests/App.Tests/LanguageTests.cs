@@ -115,5 +115,72 @@ namespace App.Tests
             var instance = (LabelInstance) d.game.getObject<VieGame>().elements[label.getObject<Label>()];
             Assert.Equal(4, instance.amount);
         }
-    }
+    
+        [Theory]
+        [InlineData("", 2, 3)]
+        [InlineData("all ", 2, 2)]
+        public void AnyMovesWhatFitsAndAllMovesAllOrNothing(string how, int first, int second)
+        {
+            var d = new Design("user push " + how + "source S\npool P max 3\ne : S -2-> P\n");
+            d.trigger("S");
+            Assert.Equal(first, d.amount("P"));
+            d.trigger("S");
+            Assert.Equal(second, d.amount("P"));
+        }
+
+        [Fact]
+        public void PullingTakesOnlyWhatThePoolHasAndConditionsBlock()
+        {
+            var d = new Design("pool A at 3\nuser pool B\nuser pool C\ne : A -2-> B\nf : A -2-> C\nc : A .A > 5.> C\n");
+            d.trigger("B");
+            Assert.Equal((1, 2), (d.amount("A"), d.amount("B")));
+            d.trigger("B");
+            Assert.Equal((0, 3), (d.amount("A"), d.amount("B")));
+            d.trigger("C");
+            Assert.Equal(0, d.amount("C"));
+        }
+
+        [Fact]
+        public void TriggerEdgesFireTheirTarget()
+        {
+            var d = new Design("user push source S\npool P\npush source T\npool Q\ne : S -1-> P\nt : S .*.> T\nf : T -5-> Q\n");
+            d.trigger("S");
+            Assert.Equal((1, 5), (d.amount("P"), d.amount("Q")));
+        }
+
+        [Fact]
+        public void ExpressionsAreTyped()
+        {
+            var d = new Design("pool x\n");
+            var builder = new Builder(d.output, d.output);
+            var checker = new Checker();
+            Assert.Equal(Delta.LiveMM.Expression.Model.ExpT.Int, checker.check(d.p(), builder.parseExp("x*(2+1)-3/1")));
+            Assert.Equal(Delta.LiveMM.Expression.Model.ExpT.Bool, checker.check(d.p(), builder.parseExp("!(x>=1) || 1==2 && true")));
+            Assert.Equal(Delta.LiveMM.Expression.Model.ExpT.Error, checker.check(d.p(), builder.parseExp("true+1")));
+            Assert.Equal(Delta.LiveMM.Expression.Model.ExpT.Error, checker.check(d.p(), builder.parseExp("y")));
+            Assert.Equal("Identifier y not found.", checker.getErrors()[0].ToString());
+            Assert.Null(builder.parseExp("1 +"));
+            Assert.Null(builder.parseIdentifier("pool"));
+            Assert.Null(builder.parseIdentifier("a b"));
+            Assert.Equal("a_1", builder.parseIdentifier("a_1").name);
+            var ex = Assert.Throws<ParserException>(() => builder.parseProgram("pool A\npool A at\n"));
+            Assert.Equal((3, 1), (ex.getLocation().getBeginLine(), ex.getLocation().getBeginColumn()));
+        }
+
+        [Fact]
+        public void UndoRemovesACreatedEdgeAndNode()
+        {
+            var d = new Design("source S\npool P\n");
+            d.connect("e", "S", "P", "1");
+            d.engine.schedule(new Delta.REPL.Operation.Undo());
+            d.engine.schedule(new Delta.REPL.Operation.Undo());
+            Assert.Null(d.p().getEdge("e"));
+            Assert.Empty(d.node("S").output);
+            var n = d.addNode(NodeT.Drain, "D");
+            Assert.Equal("drain D @(0, 0)\n", n.getObject<Node>().ToString() + "\n");
+            d.engine.schedule(new Delta.REPL.Operation.Undo());
+            Assert.Null(d.node("D"));
+            Assert.Equal("source S\npool P\n", d.p().ToString(false));
+        }
+}
 }

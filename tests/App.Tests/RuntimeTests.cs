@@ -16,7 +16,6 @@ namespace App.Tests
         {
             var engine = new Engine();
             engine.getReplLanguage().setOutput(output, output);
-            engine.getReplLanguage().runScript(new System.Collections.Generic.List<ICommand>());
             return engine;
         }
 

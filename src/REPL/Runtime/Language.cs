@@ -52,19 +52,21 @@ namespace Delta.REPL.Runtime
         }
 
         /// <summary>
-        /// Runs the script: the initialization once, then each command in order, each completed
-        /// before the next starts.
+        /// Runs the script's commands in order, each completed before the next starts. The
+        /// initialization has run when the engine registered this language.
         /// </summary>
         public void runScript(System.Collections.Generic.List<ICommand> script)
         {
-            if (symbolTable == null)
-                engine.schedule(new Initialization());
             foreach (ICommand command in script)
                 engine.schedule((Event) command);
         }
 
+        /// <summary>
+        /// Creates the symbol table as soon as the engine registers the language.
+        /// </summary>
         public void init()
         {
+            engine.schedule(new Initialization());
         }
 
         public void deinit()

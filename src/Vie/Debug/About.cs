@@ -9,6 +9,7 @@ namespace Vie.Debug
     {
         public override void _Ready()
         {
+            Visible = false;
             GetNode<RichTextLabel>("Text").BbcodeText = "[b]Vie[/b]\nA live game-design tool: design the mechanics, place the user interface, and play the game while you edit it.";
         }
     }
