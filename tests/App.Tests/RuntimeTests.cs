@@ -136,5 +136,23 @@ namespace App.Tests
             e.schedule(new Undo());
             Assert.Empty(names);
         }
-    }
+    
+        [Fact]
+        public void ImportRegistersALanguageWhoseEventsACallCreates()
+        {
+            var output = new StringWriter();
+            var e = engine(output);
+            var name = new Field("Delta");
+            name.setName(new Field("LiveMM"));
+            name.getName().setName(new Field("Expression"));
+            var args = new Delta.Model.BaseType.List<Value> { new Path(new Field("x")), new IntValue(7) };
+            e.getReplLanguage().runScript(new System.Collections.Generic.List<ICommand> {
+                new Import(name), new Declaration(new Field("x")), new Call(new Field("IntExpCreate"), args) });
+            var exp = Assert.IsType<Delta.LiveMM.Expression.Model.IntExp>(var(e, "x").getValue());
+            Assert.Equal(7, exp.val);
+            Assert.True(exp.getMetaObject().isBound());
+            e.schedule(new Call(new Field("NoSuchEvent"), new Delta.Model.BaseType.List<Value>()));
+            Assert.Contains("Unknown event NoSuchEvent", output.ToString());
+        }
+}
 }
