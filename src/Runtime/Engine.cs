@@ -19,7 +19,6 @@ namespace Delta.Runtime
         private readonly Dictionary<Type, ILanguage> routes = new Dictionary<Type, ILanguage>();
         private readonly Queue<Event> queue = new Queue<Event>();
         private readonly History history = new History();
-        private readonly System.Collections.Generic.List<IEventListener> listeners = new System.Collections.Generic.List<IEventListener>();
         /// <summary>
         /// The last inverse each language gave, so that a stale one is not used twice.
         /// </summary>
@@ -41,11 +40,6 @@ namespace Delta.Runtime
         public Delta.REPL.Runtime.Language getReplLanguage()
         {
             return replLanguage;
-        }
-
-        public History getHistory()
-        {
-            return history;
         }
 
         /// <summary>
@@ -73,11 +67,6 @@ namespace Delta.Runtime
                 if (type.Name == name)
                     return type;
             return null;
-        }
-
-        public void addListener(IEventListener listener)
-        {
-            listeners.Add(listener);
         }
 
         public void write(string text)
@@ -111,8 +100,6 @@ namespace Delta.Runtime
                     process(next);
                     if (!isSystemCommand(next))
                         history.record(next);
-                    foreach (IEventListener listener in listeners.ToArray())
-                        listener.notifyCompleted(next);
                 }
             }
             catch
