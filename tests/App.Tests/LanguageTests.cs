@@ -182,5 +182,27 @@ namespace App.Tests
             Assert.Null(d.node("D"));
             Assert.Equal("source S\npool P\n", d.p().ToString(false));
         }
+
+        [Fact]
+        public void NodesAreRenamedRetypedAndDeletedWithTheirEdges()
+        {
+            var d = new Design("pool P\nsource S\ne : S -1-> P\n");
+            var p = d.node("P").getMetaObject();
+            d.engine.schedule(new NodeSetName(p, Patcher.encode("Gold")));
+            d.engine.schedule(new NodeSetWhen(p, Patcher.encode(When.Auto)));
+            d.engine.schedule(new NodeSetAct(p, Patcher.encode(Act.Push)));
+            d.engine.schedule(new NodeSetHow(p, Patcher.encode(How.All)));
+            d.engine.schedule(new PoolBehaviorSetAt(d.node("Gold").behavior.getMetaObject(), Patcher.encode(4)));
+            d.engine.schedule(new PoolBehaviorSetMax(d.node("Gold").behavior.getMetaObject(), Patcher.encode(8)));
+            Assert.Equal("auto push all pool Gold at 4 max 8\nsource S\ne : S -1-> Gold\n", d.p().ToString(false));
+            Assert.Equal(4, d.amount("Gold"));
+            d.engine.schedule(new NodeBecomeDrain(p));
+            Assert.Equal(NodeT.Drain, d.node("Gold").t);
+            var s = d.node("S");
+            d.engine.schedule(new NodeDelete(s.getMetaObject(), d.program, Patcher.encode(s.t), Patcher.encode(s.name), Patcher.encode(s.visible)));
+            Assert.Null(d.node("S"));
+            Assert.Null(d.p().getEdge("e"));
+            Assert.Empty(d.node("Gold").input);
+        }
 }
 }
