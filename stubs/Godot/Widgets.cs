@@ -42,7 +42,6 @@ namespace Godot
         }
 
         public string ToHtml() { return ((int) (r * 255)).ToString("x2") + ((int) (g * 255)).ToString("x2") + ((int) (b * 255)).ToString("x2"); }
-        public override string ToString() { return ToHtml(); }
     }
 
     public static class Colors
@@ -104,7 +103,6 @@ namespace Godot
     public class TabContainer : Control
     {
         private readonly Dictionary<int, string> titles = new Dictionary<int, string>();
-        public int CurrentTab { get; set; }
         public void SetTabTitle(int tab, string title) { titles[tab] = title; }
         public string GetTabTitle(int tab) { return titles.TryGetValue(tab, out string t) ? t : ""; }
     }
@@ -188,8 +186,6 @@ namespace Godot
 
         /// <summary>A negative index is ignored.</summary>
         public void Select(int idx) { if (idx >= 0) Selected = idx; }
-
-        public string GetItemText(int idx) { return items[idx].text; }
     }
 
     public class LineEdit : Control
@@ -201,7 +197,6 @@ namespace Godot
     public class RichTextLabel : Control
     {
         public string BbcodeText { get; set; } = "";
-        public bool BbcodeEnabled { get; set; }
     }
 
     /// <summary>A one-shot or repeating timer that emits timeout as the frame loop's time passes.</summary>

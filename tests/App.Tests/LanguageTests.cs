@@ -24,8 +24,6 @@ namespace App.Tests
     {
         public readonly Engine engine = new Engine();
         public readonly StringWriter output = new StringWriter();
-        public readonly Delta.LiveMM.Diagram.Runtime.Language diagram;
-        public readonly Delta.Game.UI.Runtime.Language hud;
         public IMetaObject program;
         public MetaObject<MMEngine> state;
         public MetaObject<HUD> hudMeta;
@@ -35,11 +33,9 @@ namespace App.Tests
         {
             engine.getReplLanguage().setOutput(output, output);
             var patcher = engine.getPatcher();
-            diagram = new Delta.LiveMM.Diagram.Runtime.Language(patcher);
-            engine.register(diagram);
+            engine.register(new Delta.LiveMM.Diagram.Runtime.Language(patcher));
             engine.register(new Delta.LiveMM.RTState.Runtime.Language(patcher));
-            hud = new Delta.Game.UI.Runtime.Language(patcher);
-            engine.register(hud);
+            engine.register(new Delta.Game.UI.Runtime.Language(patcher));
             engine.register(new Delta.Game.Play.Runtime.Language(patcher));
             if (text == null)
             {
