@@ -24,6 +24,7 @@ namespace Delta.Runtime
         /// </summary>
         private readonly Dictionary<ILanguage, Event> lastInverse = new Dictionary<ILanguage, Event>();
         private bool busy;
+        private bool replaying;
 
         public Engine()
         {
@@ -88,6 +89,9 @@ namespace Delta.Runtime
         /// </summary>
         public void schedule(Event evt)
         {
+            // What a view schedules in reaction to a replayed event is in the history already.
+            if (replaying)
+                return;
             queue.Enqueue(evt);
             if (busy)
                 return;
@@ -193,8 +197,16 @@ namespace Delta.Runtime
                 foreach (Event inverse in invert(evt))
                     process(inverse);
             events.Reverse();
-            foreach (Event evt in events)
-                process(evt);
+            replaying = true;
+            try
+            {
+                foreach (Event evt in events)
+                    process(evt);
+            }
+            finally
+            {
+                replaying = false;
+            }
         }
 
         /// <summary>

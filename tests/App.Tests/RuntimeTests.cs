@@ -59,18 +59,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void ReconstructRebuildsTheStateFromTheHistory()
-        {
-            var e = engine(new StringWriter());
-            e.schedule(new Declaration(new Field("x")));
-            e.schedule(new Assignment(new Field("x"), new IntValue(7)));
-            var before = var(e, "x");
-            e.schedule(new Reconstruct());
-            Assert.Same(before, var(e, "x"));
-            Assert.Equal(7, var(e, "x").getValue());
-        }
-
-        [Fact]
         public void PrimitiveOperationsAreUndoneExactly()
         {
             var patcher = new Patcher();

@@ -235,6 +235,32 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ReconstructRebuildsTheDesignAndItsViewsFromTheHistory()
+        {
+            start();
+            run("Main/Tabs/Mechanics/Palette OnSelectSource", "click 200 300",
+                "Main/Tabs/Mechanics OnNodeSelected Main/Tabs/Mechanics/GraphEdit/node1",
+                "Main/Tabs/Mechanics/NodeEditor OnSelectWhen 2",
+                "Main/Tabs/Mechanics/NodeEditor OnSelectAct 1");
+            drop("Pool", 400, 300);
+            run("Main/Tabs/Mechanics OnConnectionRequest node1 0 node2 0",
+                "Main/Tabs/Mechanics/GraphEdit/edge1 OnTextEntered 3",
+                "Main/Tabs/Game/GameButton OnButtonPressed");
+            var engine = main.getEngine();
+            engine.schedule(new Declaration(new Field("x")));
+            string[] views = { "Program", "State", "UserInterface" };
+            var texts = views.Select(v => node<RichTextLabel>("Main/Output/" + v).BbcodeText).ToList();
+            var mechanics = node<Vie.Machinations.Mechanics>("Main/Tabs/Mechanics");
+            engine.schedule(new Reconstruct());
+            Assert.NotSame(mechanics, node<Vie.Machinations.Mechanics>("Main/Tabs/Mechanics"));
+            Assert.Equal(texts, views.Select(v => node<RichTextLabel>("Main/Output/" + v).BbcodeText));
+            Assert.Equal("[center]Vie : 3[/center]", node<RichTextLabel>("Main/Tabs/Game/GameLabel").BbcodeText);
+            Assert.True(engine.getReplLanguage().getSymbolTable().getObject<Delta.REPL.Model.SymbolTable>().contains("x"));
+            run("Main/Tabs/Game/GameButton OnButtonPressed");
+            Assert.Equal("6", node<RichTextLabel>("Main/Tabs/Mechanics/GraphEdit/node2/Amount").BbcodeText);
+        }
+
+        [Fact]
         public void AProgramTextLoadsAndSavesAndReportsSyntaxErrors()
         {
             start();

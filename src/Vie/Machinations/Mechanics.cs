@@ -327,6 +327,7 @@ namespace Vie.Machinations
         public virtual void onMMEngineDelete(MMEngine mmEngine)
         {
             output.write("Delete Engine");
+            stateLanguage.getNotifier().removeObserver(this);
         }
 
         /// <summary>
