@@ -145,6 +145,23 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ATriggerIntoAConverterFiresItInTheSamePress()
+        {
+            var d = new Design("user push source Kom\npool Gold at 2 max 10\nuser converter Mill\npool Flour\ng : Gold -2-> Mill\nh : Mill -1-> Flour\ne : Kom -3-> Gold\nt : Kom .*.> Mill\n");
+            d.trigger("Kom");
+            Assert.Equal((3, 1), (d.amount("Gold"), d.amount("Flour")));
+        }
+
+        [Fact]
+        public void AllFromASourceFillsAPoolWithoutMaxToTheLimit()
+        {
+            var d = new Design("user push source S\npool P at 1\ne : S -all-> P\n");
+            d.trigger("S");
+            d.trigger("S");
+            Assert.Equal(int.MaxValue, d.amount("P"));
+        }
+
+        [Fact]
         public void ExpressionsAreTyped()
         {
             var d = new Design("pool x\n");

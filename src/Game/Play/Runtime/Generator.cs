@@ -120,8 +120,8 @@ namespace Delta.Game.Play.Runtime {
         }
 
         /// <summary>
-        /// The amount is reset to 0 rather than to its current value. Undo through the primitive
-        /// operations therefore restores 0, not the amount before deletion.
+        /// The amount is reset to 0 rather than to its current value. The patcher records the amount
+        /// it replaces, so undo through the primitive operations restores it.
         /// </summary>
         public void visit(LabelInstanceDelete op) {
             IMetaObject metaLi = op.getLi();

@@ -7,7 +7,8 @@ namespace Delta.LiveMM.RTState.Model {
     /// The pool values of one engine step. An activation reads a pool's value as old and writes it
     /// as new; commit keeps the new values of a successful activation for the rest of the step,
     /// rollback drops those of a failed one. A source always has resources, a drain always has
-    /// room, and a pool has room up to its max, where a max of 0 means no limit.
+    /// room, and a pool has room up to its max, where a max of 0 means as much as its amount can
+    /// still take.
     /// </summary>
     public class EvalContext {
         private readonly MMEngine engine;
@@ -54,7 +55,7 @@ namespace Delta.LiveMM.RTState.Model {
                 return int.MaxValue;
             if (ni is PoolNodeInstance pni) {
                 int max = ((PoolBehavior) pni.node.behavior).max;
-                return max == 0 ? int.MaxValue : System.Math.Max(0, max - getOldValue(pni));
+                return max == 0 ? int.MaxValue - getOldValue(pni) : System.Math.Max(0, max - getOldValue(pni));
             }
             return 0;
         }

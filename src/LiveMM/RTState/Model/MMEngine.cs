@@ -141,8 +141,8 @@ namespace Delta.LiveMM.RTState.Model {
    	
    			// state change
    			if(srcNodeInstance is PoolNodeInstance) {
-   				// Values are read as old and written as new, so all flows in one step see the same
-   				// starting values. Example: a pool at 5 sending 3 stores 2.
+   				// Values are read as old and written as new; a later flow reads what an earlier one
+   				// stored. Example: a pool at 5 sending 3 stores 2.
    				int oldValue = this.evalContext.getOldValue(((PoolNodeInstance) srcNodeInstance));
    				oldValue = oldValue - result1;
    				this.evalContext.storeNewValue(((PoolNodeInstance) srcNodeInstance), oldValue);

@@ -584,6 +584,9 @@ namespace Delta.LiveMM.RTState.Runtime
             foreach (var edge in ni.getDefNode().triggers)
             {
                 var node = edge.tgt;
+                // A converter has no instance of its own, so its driver's instance is triggered.
+                if (node.behavior is ConverterBehavior behavior)
+                    node = behavior.d;
                 var triggeredNi = engine.state[node];
                 // unnecessary but helps with debug for now
                 op.addPostEffect(new MMEngineTriggerEdge(engine.getMetaObject(), ni.getMetaObject(), edge.getMetaObject()));
