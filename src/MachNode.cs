@@ -108,14 +108,17 @@ public class MachNode : GraphNode, NodeListener
 
     public void onBecomeSource()
     {
+        GetNode<RichTextLabel>("Amount").BbcodeText = "";
     }
 
     public void onBecomeDrain()
     {
+        GetNode<RichTextLabel>("Amount").BbcodeText = "";
     }
 
     public void onBecomeConverter()
     {
+        GetNode<RichTextLabel>("Amount").BbcodeText = "";
     }
 
     public void onSetName(string name)

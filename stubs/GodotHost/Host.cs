@@ -4,6 +4,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Godot;
 
 namespace GodotHost
@@ -29,11 +30,12 @@ namespace GodotHost
 
         /// <summary>
         /// One action: "PATH METHOD [ARG...]", "click X Y", "wait SECONDS", "tree [PATH]" or
-        /// "quit". Returns false after quit.
+        /// "quit". METHOD is a signal handler (On..., on...) or a property setter (set_...); an
+        /// argument in double quotes may hold spaces. Returns false after quit.
         /// </summary>
         public bool run(string line)
         {
-            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            string[] words = Regex.Matches(line, "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
             if (words.Length == 0)
                 return true;
             switch (words[0])
@@ -57,6 +59,8 @@ namespace GodotHost
                     Node node = tree.Root.GetNode(words[0]);
                     if (node == null)
                         output.WriteLine("No node " + words[0]);
+                    else if (!words[1].StartsWith("on", StringComparison.OrdinalIgnoreCase) && !words[1].StartsWith("set_"))
+                        output.WriteLine("Not a user action: " + words[1]);
                     else
                         node.Call(words[1], words.Skip(2).Cast<object>().ToArray());
                     break;

@@ -60,6 +60,9 @@ namespace App.Tests
             Assert.True(node<Vie.Debug.License>("Main/License").Visible);
             Assert.Null(main.getEngine());
             Assert.Null(node<TabContainer>("Main/Tabs").GetNodeOrNull<Godot.Node>("Mechanics"));
+            run("Main startup");
+            Assert.Contains("Not a user action: startup", output.ToString());
+            Assert.Null(main.getEngine());
             start();
             Assert.False(node<Vie.Debug.License>("Main/License").Visible);
             var tabs = node<TabContainer>("Main/Tabs");
@@ -118,6 +121,7 @@ namespace App.Tests
             Assert.Equal("5", node<RichTextLabel>("Main/Tabs/Mechanics/GraphEdit/node1/Amount").BbcodeText);
             run("Main/Tabs/Mechanics/NodeEditor OnSelectNodeType 3");
             Assert.Equal(NodeT.Drain, gold.t);
+            Assert.Equal("", node<RichTextLabel>("Main/Tabs/Mechanics/GraphEdit/node1/Amount").BbcodeText);
         }
 
         [Fact]
