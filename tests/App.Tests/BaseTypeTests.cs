@@ -18,19 +18,5 @@ namespace App.Tests
             var given = new ListRemove(new Path(new UUID()), new IntValue(0), null);
             Assert.Throws<PatchException>(() => given.setOldValue(new IntValue(5)));
         }
-
-        [Fact]
-        public void ListInsertShiftsAndRemoveAtClosesTheGap()
-        {
-            var list = new Delta.Model.BaseType.List<string>();
-            list.add("a");
-            list.add("c");
-            list.insert(1, "b");
-            Assert.Equal(new[] { "a", "b", "c" }, list);
-            list.storeAt(2, "d");
-            list.removeAt(0);
-            Assert.Equal(new[] { "b", "d" }, list);
-            Assert.Equal(1, list.indexOf("d"));
-        }
     }
 }

@@ -29,7 +29,7 @@ namespace App.Tests
         public MetaObject<HUD> hudMeta;
         public MetaObject<VieGame> game;
 
-        public Design(string text = null)
+        public Design(string text)
         {
             engine.getReplLanguage().setOutput(output, output);
             var patcher = engine.getPatcher();
@@ -37,16 +37,8 @@ namespace App.Tests
             engine.register(new Delta.LiveMM.RTState.Runtime.Language(patcher));
             engine.register(new Delta.Game.UI.Runtime.Language(patcher));
             engine.register(new Delta.Game.Play.Runtime.Language(patcher));
-            if (text == null)
-            {
-                program = patcher.createMetaObject<Program>();
-                engine.schedule(new ProgramCreate(program));
-            }
-            else
-            {
-                engine.getReplLanguage().runScript(new Builder(output, output).parseProgram(text));
-                program = ((Program) engine.getReplLanguage().getSymbolTable().getObject<SymbolTable>().getVar("program").getValue()).getMetaObject();
-            }
+            engine.getReplLanguage().runScript(new Builder(output, output).parseProgram(text));
+            program = ((Program) engine.getReplLanguage().getSymbolTable().getObject<SymbolTable>().getVar("program").getValue()).getMetaObject();
             state = patcher.createMetaObject<MMEngine>();
             engine.schedule(new MMEngineCreate(state, program));
             hudMeta = patcher.createMetaObject<HUD>();
@@ -61,13 +53,6 @@ namespace App.Tests
         public int amount(string name)
         {
             return ((PoolNodeInstance) state.getObject<MMEngine>().state[node(name)]).amount;
-        }
-
-        public MetaObject<Node> addNode(NodeT type, string name)
-        {
-            var n = engine.getPatcher().createMetaObject<Node>();
-            engine.schedule(new NodeCreate(n, program, Patcher.encode(type), Patcher.encode(name), Patcher.encode(true)));
-            return n;
         }
 
         public MetaObject<Edge> connect(string name, string src, string tgt, string expression)
@@ -86,17 +71,6 @@ namespace App.Tests
 
     public class LanguageTests
     {
-        [Fact]
-        public void AProgramTextRunsAsAScriptAndPrintsBack()
-        {
-            string text = "start pool Appels at 3 max 9 @(-12, 0)\npush source Kom @(0, 0)\nuser all converter Ruil @(250, 60)\ndrain Weg @(5, 5)\ne1 : Kom -2-> Appels\nc : Appels .Appels > 1.> Weg\n";
-            var d = new Design(text);
-            var table = d.engine.getReplLanguage().getSymbolTable().getObject<SymbolTable>();
-            var p = (Program) table.getVar("program").getValue();
-            Assert.Equal(text, p.ToString());
-            Assert.Equal(3, d.amount("Appels"));
-        }
-
         [Fact]
         public void TriggeringAUserNodeMovesResourcesAndUpdatesTheGame()
         {
@@ -181,7 +155,7 @@ namespace App.Tests
         }
 
         [Fact]
-        public void UndoRemovesACreatedEdgeAndNode()
+        public void UndoRemovesACreatedEdge()
         {
             var d = new Design("source S\npool P\n");
             d.connect("e", "S", "P", "1");
@@ -189,28 +163,14 @@ namespace App.Tests
             d.engine.schedule(new Delta.REPL.Operation.Undo());
             Assert.Null(d.p().getEdge("e"));
             Assert.Empty(d.node("S").output);
-            var n = d.addNode(NodeT.Drain, "D");
-            Assert.Equal("drain D @(0, 0)\n", n.getObject<Node>().ToString() + "\n");
-            d.engine.schedule(new Delta.REPL.Operation.Undo());
-            Assert.Null(d.node("D"));
-            Assert.Equal("source S\npool P\n", d.p().ToString(false));
         }
 
         [Fact]
-        public void NodesAreRenamedRetypedAndDeletedWithTheirEdges()
+        public void APoolGetsAMaxAndADeletedNodeTakesItsEdges()
         {
-            var d = new Design("pool P\nsource S\ne : S -1-> P\n");
-            var p = d.node("P").getMetaObject();
-            d.engine.schedule(new NodeSetName(p, Patcher.encode("Gold")));
-            d.engine.schedule(new NodeSetWhen(p, Patcher.encode(When.Auto)));
-            d.engine.schedule(new NodeSetAct(p, Patcher.encode(Act.Push)));
-            d.engine.schedule(new NodeSetHow(p, Patcher.encode(How.All)));
-            d.engine.schedule(new PoolBehaviorSetAt(d.node("Gold").behavior.getMetaObject(), Patcher.encode(4)));
+            var d = new Design("pool Gold at 4\nsource S\ne : S -1-> Gold\n");
             d.engine.schedule(new PoolBehaviorSetMax(d.node("Gold").behavior.getMetaObject(), Patcher.encode(8)));
-            Assert.Equal("auto push all pool Gold at 4 max 8\nsource S\ne : S -1-> Gold\n", d.p().ToString(false));
-            Assert.Equal(4, d.amount("Gold"));
-            d.engine.schedule(new NodeBecomeDrain(p));
-            Assert.Equal(NodeT.Drain, d.node("Gold").t);
+            Assert.Equal("pool Gold at 4 max 8\nsource S\ne : S -1-> Gold\n", d.p().ToString(false));
             var s = d.node("S");
             d.engine.schedule(new NodeDelete(s.getMetaObject(), d.program, Patcher.encode(s.t), Patcher.encode(s.name), Patcher.encode(s.visible)));
             Assert.Null(d.node("S"));

@@ -44,21 +44,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void HelpAndPrintWriteToTheOutput()
-        {
-            var output = new StringWriter();
-            var e = engine(output);
-            e.schedule(new Declaration(new Field("x")));
-            e.schedule(new Assignment(new Field("x"), new StringValue("gold")));
-            e.schedule(new Help());
-            e.schedule(new Print(new Field("x")));
-            e.schedule(new Print(new Field("y")));
-            Assert.Contains(Help.HELP, output.ToString());
-            Assert.Contains("x : gold", output.ToString());
-            Assert.Contains("Undeclared variable y", output.ToString());
-        }
-
-        [Fact]
         public void PrimitiveOperationsAreUndoneExactly()
         {
             var patcher = new Patcher();

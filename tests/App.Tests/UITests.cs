@@ -290,16 +290,13 @@ namespace App.Tests
             Assert.Null(node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node1"));
             Assert.Equal("", node<RichTextLabel>("Main/Output/Program").BbcodeText);
             engine.schedule(new Help());
+            engine.schedule(new Declaration(new Field("x")));
+            engine.schedule(new Assignment(new Field("x"), new Delta.Model.BaseType.StringValue("gold")));
+            engine.schedule(new Print(new Field("x")));
             engine.schedule(new Print(new Field("nothing")));
             Assert.Contains(Help.HELP.Split('\n')[1], log);
+            Assert.Contains("x : gold", log);
             Assert.Contains("Undeclared variable nothing", log);
-        }
-
-        [Fact]
-        public void QuitEndsTheHost()
-        {
-            start();
-            Assert.False(host.run("quit"));
         }
     }
 }

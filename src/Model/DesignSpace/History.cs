@@ -7,19 +7,7 @@ namespace Delta.Model.DesignSpace
     /// </summary>
     public class History
     {
-        private readonly Beginning beginning;
-        private Juncture current;
-
-        public History()
-        {
-            beginning = new Beginning();
-            current = beginning;
-        }
-
-        public Beginning getBeginning()
-        {
-            return beginning;
-        }
+        private Juncture current = new Beginning();
 
         public Juncture getCurrent()
         {
@@ -39,11 +27,6 @@ namespace Delta.Model.DesignSpace
             Juncture juncture = new Juncture(evt, current);
             current.addNext(juncture);
             current = juncture;
-        }
-
-        public void accept(IVisitor visitor)
-        {
-            visitor.visit(this);
         }
     }
 }

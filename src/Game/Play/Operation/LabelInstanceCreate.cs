@@ -41,21 +41,6 @@ namespace Delta.Game.Play.Operation
             return label;
         }
 
-        public void setLi(IMetaObject li)
-        {
-            this.li = li;
-        }
-
-        public void setGame(IMetaObject game)
-        {
-            this.game = game;
-        }
-
-        public void setLabel(IMetaObject label)
-        {
-            this.label = label;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

@@ -44,31 +44,6 @@ namespace Delta.Game.Play.Operation
             return label;
         }
 
-        public IMetaObject getOldGame()
-        {
-            return oldGame;
-        }
-
-        public IMetaObject getOldLabel()
-        {
-            return oldLabel;
-        }
-
-        public void setLi(IMetaObject li)
-        {
-            this.li = li;
-        }
-
-        public void setGame(IMetaObject game)
-        {
-            this.game = game;
-        }
-
-        public void setLabel(IMetaObject label)
-        {
-            this.label = label;
-        }
-
         public void setOldGame(IMetaObject oldGame)
         {
             this.oldGame = oldGame;

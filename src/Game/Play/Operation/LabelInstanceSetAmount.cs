@@ -34,21 +34,6 @@ namespace Delta.Game.Play.Operation
             return amount;
         }
 
-        public IntValue getOldAmount()
-        {
-            return oldAmount;
-        }
-
-        public void setLi(IMetaObject li)
-        {
-            this.li = li;
-        }
-
-        public void setAmount(IntValue amount)
-        {
-            this.amount = amount;
-        }
-
         public void setOldAmount(IntValue oldAmount)
         {
             this.oldAmount = oldAmount;

@@ -26,11 +26,6 @@ namespace Delta.Game.Play.Operation
             return li;
         }
 
-        public void setLi(IMetaObject li)
-        {
-            this.li = li;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

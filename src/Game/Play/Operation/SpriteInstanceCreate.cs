@@ -41,21 +41,6 @@ namespace Delta.Game.Play.Operation
             return sprite;
         }
 
-        public void setSi(IMetaObject si)
-        {
-            this.si = si;
-        }
-
-        public void setGame(IMetaObject game)
-        {
-            this.game = game;
-        }
-
-        public void setSprite(IMetaObject sprite)
-        {
-            this.sprite = sprite;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

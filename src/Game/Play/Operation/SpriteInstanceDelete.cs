@@ -44,31 +44,6 @@ namespace Delta.Game.Play.Operation
             return sprite;
         }
 
-        public IMetaObject getOldGame()
-        {
-            return oldGame;
-        }
-
-        public IMetaObject getOldSprite()
-        {
-            return oldSprite;
-        }
-
-        public void setSi(IMetaObject si)
-        {
-            this.si = si;
-        }
-
-        public void setGame(IMetaObject game)
-        {
-            this.game = game;
-        }
-
-        public void setSprite(IMetaObject sprite)
-        {
-            this.sprite = sprite;
-        }
-
         public void setOldGame(IMetaObject oldGame)
         {
             this.oldGame = oldGame;

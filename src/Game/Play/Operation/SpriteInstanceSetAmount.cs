@@ -34,21 +34,6 @@ namespace Delta.Game.Play.Operation
             return amount;
         }
 
-        public IntValue getOldAmount()
-        {
-            return oldAmount;
-        }
-
-        public void setSi(IMetaObject si)
-        {
-            this.si = si;
-        }
-
-        public void setAmount(IntValue amount)
-        {
-            this.amount = amount;
-        }
-
         public void setOldAmount(IntValue oldAmount)
         {
             this.oldAmount = oldAmount;

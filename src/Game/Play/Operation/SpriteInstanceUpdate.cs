@@ -26,11 +26,6 @@ namespace Delta.Game.Play.Operation
             return si;
         }
 
-        public void setSi(IMetaObject si)
-        {
-            this.si = si;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

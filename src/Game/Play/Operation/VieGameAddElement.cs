@@ -33,16 +33,6 @@ namespace Delta.Game.Play.Operation
             return hudElement;
         }
 
-        public void setG(IMetaObject g)
-        {
-            this.g = g;
-        }
-
-        public void setHudElement(IMetaObject hudElement)
-        {
-            this.hudElement = hudElement;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

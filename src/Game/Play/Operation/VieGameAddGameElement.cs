@@ -40,21 +40,6 @@ namespace Delta.Game.Play.Operation
             return element;
         }
 
-        public void setG(IMetaObject g)
-        {
-            this.g = g;
-        }
-
-        public void setHudElement(IMetaObject hudElement)
-        {
-            this.hudElement = hudElement;
-        }
-
-        public void setElement(IMetaObject element)
-        {
-            this.element = element;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

@@ -41,21 +41,6 @@ namespace Delta.Game.Play.Operation
             return engine;
         }
 
-        public void setG(IMetaObject g)
-        {
-            this.g = g;
-        }
-
-        public void setHud(IMetaObject hud)
-        {
-            this.hud = hud;
-        }
-
-        public void setEngine(IMetaObject engine)
-        {
-            this.engine = engine;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

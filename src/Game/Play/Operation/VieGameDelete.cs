@@ -43,31 +43,6 @@ namespace Delta.Game.Play.Operation
             return engine;
         }
 
-        public IMetaObject getOldHud()
-        {
-            return oldHud;
-        }
-
-        public IMetaObject getOldEngine()
-        {
-            return oldEngine;
-        }
-
-        public void setG(IMetaObject g)
-        {
-            this.g = g;
-        }
-
-        public void setHud(IMetaObject hud)
-        {
-            this.hud = hud;
-        }
-
-        public void setEngine(IMetaObject engine)
-        {
-            this.engine = engine;
-        }
-
         public void setOldHud(IMetaObject oldHud)
         {
             this.oldHud = oldHud;

@@ -41,21 +41,6 @@ namespace Delta.Game.Play.Operation
             return amount;
         }
 
-        public void setG(IMetaObject g)
-        {
-            this.g = g;
-        }
-
-        public void setName(StringValue name)
-        {
-            this.name = name;
-        }
-
-        public void setAmount(IntValue amount)
-        {
-            this.amount = amount;
-        }
-
         public void accept(IVisitor visitor)
         {
             visitor.visit(this);

@@ -31,10 +31,6 @@ namespace Delta.LiveMM.Diagram.Operation
         void visit(ConverterBehaviorRemoveOutput op);
         void visit(ConverterBehaviorAddCondition op);
         void visit(ConverterBehaviorRemoveCondition op);
-        /// <summary>
-        /// The Store operations record the converter's source, drain and trigger.
-        /// </summary>
-
         
         void visit(EdgeSetVisible op);
         void visit(EdgeUpdateLocation op);

@@ -6,7 +6,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
   using BaseOperation = Delta.Model.BaseOperation;
   using BaseType = Delta.Model.BaseType;
   using MetaObject = Delta.Model.BaseType.IMetaObject;
-    using QualifiedName = Delta.Model.QualifiedName;
+  using QualifiedName = Delta.Model.QualifiedName;
   using Runtime = Delta.Runtime;
   using Event = Delta.Model.DesignSpace.Event;
 

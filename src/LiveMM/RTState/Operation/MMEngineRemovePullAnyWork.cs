@@ -30,9 +30,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getEngine() { return engine; }
         public IntValue getPos() { return pos; }
         public IMetaObject getNi() { return ni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setPos(IntValue pos) { this.pos = pos; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
 
         public void accept(IVisitor visitor)
         {

@@ -32,10 +32,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getN() { return n; }
         public IntValue getAt() { return at; }
         public IntValue getMax() { return max; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setN(IMetaObject n) { this.n = n; }
-        public void setAt(IntValue at) { this.at = at; }
-        public void setMax(IntValue max) { this.max = max; }
 
         public void accept(IVisitor visitor)
         {

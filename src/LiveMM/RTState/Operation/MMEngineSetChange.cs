@@ -27,9 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getEngine() { return engine; }
         public BoolValue getChange() { return change; }
-        public BoolValue getOldChange() { return oldChange; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setChange(BoolValue change) { this.change = change; }
         public void setOldChange(BoolValue oldChange) { this.oldChange = oldChange; }
 
         public void accept(IVisitor visitor)

@@ -29,9 +29,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getN() { return n; }
         public IntValue getMax() { return max; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setN(IMetaObject n) { this.n = n; }
-        public void setMax(IntValue max) { this.max = max; }
 
         public void accept(IVisitor visitor)
         {

@@ -27,8 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getNi() { return ni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
 
         public void accept(IVisitor visitor)
         {

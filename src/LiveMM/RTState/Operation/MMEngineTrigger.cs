@@ -27,8 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getEngine() { return engine; }
         public StringValue getNodeName() { return nodeName; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNodeName(StringValue nodeName) { this.nodeName = nodeName; }
 
         public void accept(IVisitor visitor)
         {

@@ -30,9 +30,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getNi() { return ni; }
         public IMetaObject getEdge() { return edge; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
-        public void setEdge(IMetaObject edge) { this.edge = edge; }
 
         public void accept(IVisitor visitor)
         {

@@ -29,9 +29,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getNi() { return ni; }
         public IMetaObject getEngine() { return engine; }
         public IntValue getAmount() { return amount; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setAmount(IntValue amount) { this.amount = amount; }
 
         public void accept(IVisitor visitor)
         {

@@ -27,8 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getNi() { return ni; }
         public IMetaObject getEngine() { return engine; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
 
         public void accept(IVisitor visitor)
         {

@@ -27,8 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getNi() { return ni; }
         public BoolValue getTriggered() { return triggered; }
-        public void setNi(IMetaObject ni) { this.ni = ni; }
-        public void setTriggered(BoolValue triggered) { this.triggered = triggered; }
 
         public void accept(IVisitor visitor)
         {

@@ -33,10 +33,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getNode() { return node; }
         public IntValue getAmount() { return amount; }
-        public void setPni(IMetaObject pni) { this.pni = pni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNode(IMetaObject node) { this.node = node; }
-        public void setAmount(IntValue amount) { this.amount = amount; }
 
         public void accept(IVisitor visitor)
         {

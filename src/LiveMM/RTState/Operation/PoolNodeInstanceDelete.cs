@@ -36,12 +36,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getNode() { return node; }
         public IntValue getAmount() { return amount; }
-        public IMetaObject getOldNode() { return oldNode; }
-        public IntValue getOldAmount() { return oldAmount; }
-        public void setPni(IMetaObject pni) { this.pni = pni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNode(IMetaObject node) { this.node = node; }
-        public void setAmount(IntValue amount) { this.amount = amount; }
         public void setOldNode(IMetaObject oldNode) { this.oldNode = oldNode; }
         public void setOldAmount(IntValue oldAmount) { this.oldAmount = oldAmount; }
 

@@ -30,10 +30,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getPni() { return pni; }
         public IMetaObject getEngine() { return engine; }
         public IntValue getAmount() { return amount; }
-        public IntValue getOldAmount() { return oldAmount; }
-        public void setPni(IMetaObject pni) { this.pni = pni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setAmount(IntValue amount) { this.amount = amount; }
         public void setOldAmount(IntValue oldAmount) { this.oldAmount = oldAmount; }
 
         public void accept(IVisitor visitor)

@@ -27,9 +27,6 @@ namespace Delta.LiveMM.RTState.Operation
 
         public IMetaObject getPni() { return pni; }
         public BoolValue getTriggered() { return triggered; }
-        public BoolValue getOldTriggered() { return oldTriggered; }
-        public void setPni(IMetaObject pni) { this.pni = pni; }
-        public void setTriggered(BoolValue triggered) { this.triggered = triggered; }
         public void setOldTriggered(BoolValue oldTriggered) { this.oldTriggered = oldTriggered; }
 
         public void accept(IVisitor visitor)

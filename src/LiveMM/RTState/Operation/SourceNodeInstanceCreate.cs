@@ -30,9 +30,6 @@ namespace Delta.LiveMM.RTState.Operation
         public IMetaObject getSni() { return sni; }
         public IMetaObject getEngine() { return engine; }
         public IMetaObject getNode() { return node; }
-        public void setSni(IMetaObject sni) { this.sni = sni; }
-        public void setEngine(IMetaObject engine) { this.engine = engine; }
-        public void setNode(IMetaObject node) { this.node = node; }
 
         public void accept(IVisitor visitor)
         {
