@@ -19,10 +19,6 @@ namespace Delta.Runtime
         private readonly Dictionary<Type, ILanguage> routes = new Dictionary<Type, ILanguage>();
         private readonly Queue<Event> queue = new Queue<Event>();
         private readonly History history = new History();
-        /// <summary>
-        /// The last inverse each language gave, so that a stale one is not used twice.
-        /// </summary>
-        private readonly Dictionary<ILanguage, Event> lastInverse = new Dictionary<ILanguage, Event>();
         private bool busy;
         private bool replaying;
 
@@ -225,14 +221,7 @@ namespace Delta.Runtime
             Event inverse = null;
             ILanguage language = evt.getLanguage();
             if (!isSystemCommand(evt) && language != null)
-            {
                 inverse = language.invert(evt);
-                lastInverse.TryGetValue(language, out Event last);
-                if (inverse == last)
-                    inverse = null;
-                else
-                    lastInverse[language] = inverse;
-            }
             if (inverse == null)
             {
                 before.AddRange(after);

@@ -157,9 +157,8 @@ namespace Vie
 
         private void writeFile(String path, String program)
         {
-            StreamWriter file = new StreamWriter(path);
-            file.Write(program);
-            file.Close();
+            using (StreamWriter file = new StreamWriter(path))
+                file.Write(program);
         }
 
         /// <summary>

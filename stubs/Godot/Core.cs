@@ -27,13 +27,17 @@ namespace Godot
                     c.target.Call(c.method, args);
         }
 
-        /// <summary>Calls a method by name with the arguments converted to its parameter types.</summary>
+        /// <summary>
+        /// Calls a method by name with the arguments converted to its parameter types. An engine
+        /// method may be named as Godot names it, e.g. "queue_free" for QueueFree.
+        /// </summary>
         public object Call(string method, params object[] args)
         {
             MethodInfo info = null;
+            string engineName = method == "queue_free" ? "QueueFree" : method;
             for (Type t = GetType(); t != null && info == null; t = t.BaseType)
                 info = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+                    .FirstOrDefault(m => m.Name == engineName && m.GetParameters().Length == args.Length);
             if (info == null)
                 throw new MissingMethodException(GetType().Name, method);
             ParameterInfo[] ps = info.GetParameters();

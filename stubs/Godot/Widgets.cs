@@ -66,6 +66,7 @@ namespace Godot
     {
         public uint Scancode { get; set; }
         public bool Pressed { get; set; }
+        public bool Echo { get; set; }
     }
 
     public class CanvasItem : Node

@@ -100,6 +100,7 @@ namespace App.Tests
             Assert.Equal(4, nodes.Count);
             Assert.All(nodes, n => Assert.True(n.Visible));
             Assert.Equal(new[] { NodeT.Pool, NodeT.Source, NodeT.Drain, NodeT.Converter }, nodes.Select(n => n.getNode().t));
+            Assert.Equal(How.All, nodes[3].getNode().how);
             Assert.Equal(nodes[0].getNode().name, nodes[0].Title);
             Assert.Equal(new Vector2(330, 154), nodes[0].Offset);
 
@@ -110,6 +111,7 @@ namespace App.Tests
                 "Main/Tabs/Mechanics/NodeEditor OnSelectAct 1",
                 "Main/Tabs/Mechanics/NodeEditor OnSelectHow 1",
                 "Main/Tabs/Mechanics/NodeEditor OnAtTextChanged 5",
+                "Main/Tabs/Mechanics/NodeEditor OnMaxTextChanged 0",
                 "Main/Tabs/Mechanics/NodeEditor OnMaxTextChanged x");
             Node gold = nodes[0].getNode();
             Assert.Equal("Gold", gold.name);
@@ -169,6 +171,8 @@ namespace App.Tests
             run("Main/Tabs/Mechanics/GraphEdit/node3 OnCloseRequest");
             Assert.Null(node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node3"));
             node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node1").Selected = true;
+            node<Vie.Machinations.Mechanics>("Main/Tabs/Mechanics").OnInput(new InputEventKey { Scancode = 16777220, Pressed = false });
+            Assert.NotNull(node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node1"));
             run("Main/Tabs/Mechanics OnInput key:16777220");
             Assert.Null(node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node1"));
             Assert.Single(program.elements.OfType<Node>(), n => n.visible);
@@ -210,6 +214,9 @@ namespace App.Tests
             Assert.Contains(node<TabContainer>("Main/Tabs").GetNode("Game").GetChildren().OfType<Vie.Play.GameButton>(), b => b.Text == "Go");
             run("Main/Tabs/HUD/GraphEdit/" + sprite.Name + " OnCloseRequest");
             Assert.DoesNotContain(sprite, graph.GetChildren());
+            label.Selected = true;
+            node<Vie.HUD.HUD>("Main/Tabs/HUD").OnInput(new InputEventKey { Scancode = (uint) KeyList.Backspace, Pressed = false });
+            Assert.False(label.IsQueuedForDeletion());
         }
 
         [Fact]
@@ -232,6 +239,7 @@ namespace App.Tests
             Assert.Contains(game.GetChildren().OfType<Vie.Play.GameLabel>(), l => l.BbcodeText.Contains(": 3"));
             run("wait 1.2");
             Assert.Equal(GraphNode.OverlayEnum.Disabled, node<MachNode>("Main/Tabs/Mechanics/GraphEdit/node1").Overlay);
+            Assert.Empty(node<Vie.Machinations.Mechanics>("Main/Tabs/Mechanics").GetChildren().OfType<Timer>());
             var hudButton = node<GraphEdit>("Main/Tabs/HUD/GraphEdit").GetChildren().OfType<Vie.HUD.HUDButton>().First();
             run("Main/Tabs/HUD/GraphEdit/" + hudButton.Name + " OnButtonPressed");
             Assert.Equal("6", node<RichTextLabel>("Main/Tabs/Mechanics/GraphEdit/node2/Amount").BbcodeText);

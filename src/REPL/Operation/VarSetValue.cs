@@ -31,6 +31,7 @@ namespace Delta.REPL.Operation
         /// </summary>
         public VarSetValue(MetaObject<Var> var, Value newValue, Value oldValue)
         {
+            languageType = typeof(Language);
             this.var = var;
             this.newValue = newValue;
             this.oldValue = oldValue;

@@ -206,10 +206,10 @@ namespace Vie.HUD
         {
             InputEventKey keyEvent = evt as InputEventKey;
 
-            // Backspace schedules a delete for every selected element, not only the first. Nodes
-            // are freed later in their onDelete callbacks, so this loop over children is not
-            // disturbed.
-            if (keyEvent != null
+            // Backspace schedules a delete for every selected element, not only the first, once:
+            // its release and echoes do nothing. Nodes are freed later in their onDelete
+            // callbacks, so this loop over children is not disturbed.
+            if (keyEvent != null && keyEvent.Pressed && !keyEvent.Echo
                 && keyEvent.Scancode == (int)KeyList.Backspace)
             {
                 // Traverse nodes and check for selected node

@@ -201,7 +201,7 @@ namespace Vie.HUD
 
             if (sprite != null)
             {
-                onSetImage(sprite.name);
+                onSetImage(sprite.image);
             }
         }
 

@@ -210,7 +210,7 @@ namespace Vie.Machinations
         }
         /// <summary>
         /// Colours the target node's right slot green for one second. A one-shot timer then calls
-        /// OnEdgeReset on the node, and the timer is added under this control so that it runs.
+        /// OnEdgeReset on the node and frees itself; it is added under this control so that it runs.
         /// </summary>
         public void onFlow(NodeInstance srcNodeInstance, Edge edge, NodeInstance tgtNodeInstance, int amount)
         {
@@ -226,6 +226,7 @@ namespace Vie.Machinations
             timer.OneShot = true;
             this.AddChild(timer);
             timer.Connect("timeout", machNode, "OnEdgeReset");
+            timer.Connect("timeout", timer, "queue_free");
             timer.Start();
         }
 
@@ -242,6 +243,7 @@ namespace Vie.Machinations
             timer.OneShot = true;
             this.AddChild(timer);
             timer.Connect("timeout", machNode, "OnNodeReset");
+            timer.Connect("timeout", timer, "queue_free");
             timer.Start();
         }
 
@@ -257,6 +259,7 @@ namespace Vie.Machinations
             timer.OneShot = true;
             this.AddChild(timer);
             timer.Connect("timeout", machNode, "OnEdgeReset");
+            timer.Connect("timeout", timer, "queue_free");
             timer.Start();
         }
 
@@ -271,6 +274,7 @@ namespace Vie.Machinations
             timer.OneShot = true;
             this.AddChild(timer);
             timer.Connect("timeout", machNode, "OnNodeReset");
+            timer.Connect("timeout", timer, "queue_free");
             timer.Start();
         }
         public void onPoolInstanceCreate(PoolNodeInstance pni, Node node, int amount)
@@ -327,6 +331,7 @@ namespace Vie.Machinations
         public virtual void onMMEngineDelete(MMEngine mmEngine)
         {
             output.write("Delete Engine");
+            this.mmEngine = null;
             stateLanguage.getNotifier().removeObserver(this);
         }
 
@@ -457,8 +462,9 @@ namespace Vie.Machinations
         {
             if (evt is InputEventKey e)
             {
-                // Deletes every selected graph node when this key code is pressed.
-                if (e.Scancode == 16777220)
+                // Deletes every selected graph node when this key code is pressed, once: its release
+                // and echoes do nothing.
+                if (e.Pressed && !e.Echo && e.Scancode == 16777220)
                 {
                     // Each doDelete only schedules an operation, so the children list is not
                     // changed while it is being iterated here.

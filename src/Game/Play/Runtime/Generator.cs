@@ -273,8 +273,8 @@ namespace Delta.Game.Play.Runtime {
         }
 
         /// <summary>
-        /// Unlinks the engine and HUD and deletes the elements map, then the game itself. The map
-        /// is deleted while the game still exists, and the game goes last.
+        /// Unlinks the engine, the HUD and the elements map, deletes the map, then the game itself.
+        /// The map is deleted while the game still exists, and the game goes last.
         /// </summary>
         public void visit(VieGameDelete op) {
             IMetaObject metaGame = op.getG();
@@ -303,9 +303,9 @@ namespace Delta.Game.Play.Runtime {
                 op.setOldEngine(null);
             }
             
-            // The elements field itself is never cleared before the map is deleted.
             op.addOperation(new ObjectSet((Path) gamePath, VieGameEngineField, NullValue.Null));
             op.addOperation(new ObjectSet((Path) gamePath, VieGameHudField, NullValue.Null));
+            op.addOperation(new ObjectSet((Path) gamePath, VieGameElementsField, NullValue.Null));
             op.addOperation(new ObjectDelete(elementsId, VieGameElementsType));
             op.addOperation(new ObjectDelete(gameId, VieGameType));
         }

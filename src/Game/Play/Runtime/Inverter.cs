@@ -16,10 +16,10 @@ namespace Delta.Game.Play.Runtime {
         }
 
         /// <summary>
-        /// The result is the last operation visited. A non-operation event returns whatever the
-        /// previous call left, or null the first time.
+        /// The result is the inverse of the operation visited. A non-operation event returns null.
         /// </summary>
         public Event invert(Event evt) {
+            iOp = null;
             if (evt is IOperation) {
                 ((IOperation) evt).accept(this);
             }

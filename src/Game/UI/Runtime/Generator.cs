@@ -332,7 +332,7 @@ namespace Delta.Game.UI.Runtime
 
         /// <summary>
         /// Deletion reverses creation. The program link is cleared first, then both owned sets are
-        /// deleted, and the HUD itself is deleted last.
+        /// unlinked and deleted, and the HUD itself is deleted last.
         /// </summary>
         public void visit(HUDDelete op)
         {
@@ -358,6 +358,8 @@ namespace Delta.Game.UI.Runtime
         	}
             
             op.addOperation(new ObjectSet((Path) h, HUDProgramField, NullValue.Null));
+            op.addOperation(new ObjectSet((Path) h, HUDElementsField, NullValue.Null));
+            op.addOperation(new ObjectSet((Path) h, HUDGamesField, NullValue.Null));
             op.addOperation(new ObjectDelete(eid, HUDElementsType));
             op.addOperation(new ObjectDelete(gid, HUDGamesType));
             op.addOperation(new ObjectDelete(hmoid, HUDType));

@@ -20,11 +20,11 @@ namespace Delta.Game.UI.Runtime
 
         /// <summary>
         /// Returns null for any event that is not an IOperation or whose visit sets no inverse.
-        /// Because iOp is a field, a non-operation event returns whatever the previous call
-        /// produced, so calls must not overlap.
+        /// Because iOp is a field, calls must not overlap.
         /// </summary>
         public Event invert(Event evt)
         {
+            iOp = null;
             if (evt is IOperation)
                 ((IOperation)evt).accept(this);
 

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace Delta.Game.UI.Runtime
 {
     /// <summary>
-    /// Sends each operation to the listeners it concerns. Most loops iterate over a copy of the
+    /// Sends each operation to the listeners it concerns. The loops iterate over a copy of the
     /// list so that a listener may add or remove observers while it is being called.
     /// </summary>
     public class Notifier : Delta.Game.UI.Operation.IVisitor
@@ -177,8 +177,8 @@ namespace Delta.Game.UI.Runtime
         }
 
         /// <summary>
-        /// Every HUD listener hears the deletion, not only those bound to this HUD. Global
-        /// listeners are told first.
+        /// Global listeners hear of every deleted HUD, first; HUD listeners only when they watch
+        /// this HUD.
         /// </summary>
         public void visit(HUDDelete op)
         {
@@ -188,13 +188,13 @@ namespace Delta.Game.UI.Runtime
                 l.onHUDDelete(hud);
 
             foreach (HUDListener l in hudListeners.copy())
-                l.onHUDDelete();
+                if (l.getHUD() == hud)
+                    l.onHUDDelete();
         }
 
         /// <summary>
-        /// The HUD update visits resolve the HUD without using the result. They then loop over the
-        /// live list, not a copy, so a listener that adds or removes observers during these
-        /// callbacks changes the list mid-loop.
+        /// The HUD update visits resolve the HUD without using the result. They then loop over a
+        /// copy of the list, so a listener may add or remove observers during these callbacks.
         /// </summary>
         public void visit(HUDUpdateDelete op)
         {
@@ -202,7 +202,7 @@ namespace Delta.Game.UI.Runtime
 
             op.getHud().getObject<HUD>();
 
-            foreach (HUDListener l in hudListeners)
+            foreach (HUDListener l in hudListeners.copy())
                 l.onUpdateDelete(name);
         }
 
@@ -219,7 +219,7 @@ namespace Delta.Game.UI.Runtime
 
             op.getHud().getObject<HUD>();
 
-            foreach (HUDListener l in hudListeners)
+            foreach (HUDListener l in hudListeners.copy())
                 l.onUpdateName(oname, nname);
         }
 
@@ -232,7 +232,7 @@ namespace Delta.Game.UI.Runtime
 
             op.getHud().getObject<HUD>();
 
-            foreach (HUDListener l in hudListeners)
+            foreach (HUDListener l in hudListeners.copy())
                 l.onUpdateType(name, t);
         }
 
@@ -251,7 +251,7 @@ namespace Delta.Game.UI.Runtime
 
             op.getHud().getObject<HUD>();
 
-            foreach (HUDListener l in hudListeners)
+            foreach (HUDListener l in hudListeners.copy())
                 l.onUpdateWhen(name, when);
         }
 

@@ -32,6 +32,7 @@ namespace Delta.LiveMM.Diagram.Runtime
         /// </summary>
         public Event invert(Event evt)
         {
+            iOp = null;
             if (evt is IOperation op)
             {
                 op.accept(this);

@@ -566,7 +566,7 @@ namespace Delta.LiveMM.Diagram.Runtime
                     op.addPostEffect(new MMEngineRemoveElement(on.getMetaObject(), n.getMetaObject()));
             op.addPostEffect(new NodeSetConverterBehavior(n.getMetaObject(), b));
             op.addPostEffect(new NodeSetAct(n.getMetaObject(), Patcher.encode(Act.Pull)));
-            op.addPostEffect(new NodeSetHow(n.getMetaObject(), Patcher.encode(How.Any)));
+            op.addPostEffect(new NodeSetHow(n.getMetaObject(), Patcher.encode(How.All)));
             // This is queued after the behavior is set on the node, so the node's edge lists are
             // moved to the new converter's helpers.
             op.addPostEffect(new ConverterBehaviorInitEdges(b, n.getMetaObject()));

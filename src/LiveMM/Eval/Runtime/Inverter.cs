@@ -21,10 +21,10 @@ namespace Delta.LiveMM.Eval.Runtime {
         }
 
         /// <summary>
-        /// For events that are not operations, this returns whatever iOp was left from the previous
-        /// call.
+        /// For events that are not operations, this returns null.
         /// </summary>
         public Event invert(Event evt) {
+            iOp = null;
             if (evt is IOperation) {
                 IOperation op = evt as IOperation;
                 op.accept(this);

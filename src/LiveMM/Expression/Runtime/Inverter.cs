@@ -20,11 +20,11 @@ namespace Delta.LiveMM.Expression.Runtime
         }
 
         /// <summary>
-        /// If evt is not an IOperation, no visit runs and the inverse from the previous call, or
-        /// null on the first call, is returned.
+        /// If evt is not an IOperation, no visit runs and null is returned.
         /// </summary>
         public Event invert(Event evt)
         {
+            this.iOp = null;
             if (evt is IOperation op) {
                 op.accept(this);
             }

@@ -176,6 +176,12 @@ namespace Delta.LiveMM.RTState.Runtime {
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineProgramField, NullValue.Null));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineFlowsField, NullValue.Null));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineChangeField, new BoolValue(false)));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineStateField, NullValue.Null));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineGamesField, NullValue.Null));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEnginePullAnyWorkField, NullValue.Null));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEnginePullAllWorkField, NullValue.Null));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEnginePushAnyWorkField, NullValue.Null));
+            op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEnginePushAllWorkField, NullValue.Null));
             // Containers are deleted before the engine that owns them. The engine delete is always
             // the final step.
             op.addOperation(new Delta.Model.BaseOperation.ObjectDelete(gamesId, MMEngineGamesType));

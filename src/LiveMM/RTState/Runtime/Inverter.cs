@@ -27,6 +27,7 @@ namespace Delta.LiveMM.RTState.Runtime {
         /// assumes every operation class built below is also an event.
         /// </summary>
         public Db.Event invert(Db.Event evt) {
+            iOp = null;
             // Only runtime operations are visited. Any other event is not dispatched to a visit
             // method.
             if (evt is Rto.IOperation operation)
@@ -148,8 +149,8 @@ namespace Delta.LiveMM.RTState.Runtime {
         }
 
         /// <summary>
-        /// The eight add/remove work operations below have empty bodies, so they assign nothing to
-        /// iOp.
+        /// The eight add/remove work operations below have empty bodies, so they get no reverse
+        /// operation.
         /// </summary>
         public void visit(Rto.MMEngineRemovePullAllWork op) {
             // nothing

@@ -57,7 +57,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             // reference points to an object of another type.
             MMEngine engine = (MMEngine) op.getEngine().getObject();
             DrainNodeInstance dni = (DrainNodeInstance) op.getDni().getObject();
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 // Listeners are compared by reference to the engine object. A listener bound to a
                 // different engine instance is skipped, even if that engine is equal in content.
                 if (listener.getMMEngine() == engine) {
@@ -71,7 +71,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             // On deletion, the node is read from the instance itself. This depends on the instance
             // still being resolvable, which is why deletes are notified at scheduling time.
             DrainNodeInstance dni = (DrainNodeInstance)op.getDni().getObject();
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onDrainInstanceDelete(dni, dni.node);
                 }
@@ -170,7 +170,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             Act act = (Act) op.getAct().getValue();
             How how = (How) op.getHow().getValue();
 
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onActivate(ni, act, how);
                 }
@@ -190,7 +190,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             // Cast to int, so a flow amount outside int range cannot be passed to onFlow.
             int amount              = (int)          op.getAmount().getValue();
 
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onFlow(source, edge, target, amount);               
                 }
@@ -201,7 +201,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             MMEngine engine = (MMEngine)op.getEngine().getObject();
             NodeInstance ni = (NodeInstance) op.getNi().getObject();
 
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onSuccess(ni);
                 }
@@ -213,7 +213,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             NodeInstance ni = (NodeInstance) op.getNi().getObject();
             Edge edge = (Edge) op.getEdge().getObject();
 
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onTriggerEdge(ni, edge);
                 }
@@ -224,7 +224,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             MMEngine engine = (MMEngine)op.getEngine().getObject();
             NodeInstance ni = (NodeInstance) op.getNi().getObject();
 
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onFailure(ni);
                 }
@@ -249,7 +249,7 @@ namespace Delta.LiveMM.RTState.Runtime {
         public void visit(PoolNodeInstanceCreate op) {
             MMEngine engine = (MMEngine)op.getEngine().getObject();
             PoolNodeInstance pni = (PoolNodeInstance)op.getPni().getObject();
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     // The amount comes from the pool instance's current field, not from the
                     // operation. For creation this is the state after commit.
@@ -261,7 +261,7 @@ namespace Delta.LiveMM.RTState.Runtime {
         public void visit(PoolNodeInstanceDelete op) {
             MMEngine engine = (MMEngine)op.getEngine().getObject();
             PoolNodeInstance pni = (PoolNodeInstance)op.getPni().getObject();
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     // Notified before the delete is applied, so pni.amount is the amount the pool
                     // still holds while it is being removed.
@@ -279,7 +279,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             // Unlike create and delete, the new amount is taken from the operation rather than
             // from the pool instance.
             int amount = op.getAmount().getValue();
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onPoolInstanceSetAmount(pni, amount);
                 }
@@ -291,7 +291,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             MMEngine engine = (MMEngine)op.getEngine().getObject();
             SourceNodeInstance sni = (SourceNodeInstance)op.getSni().getObject();
             // The creation callback receives the source instance's own node, read after commit.
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onSourceInstanceCreate(sni, sni.node);
                 }
@@ -303,7 +303,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             SourceNodeInstance sni = (SourceNodeInstance)op.getSni().getObject();
             // The source node is read from the instance while it still exists, because deletes are
             // notified before they run.
-            foreach (MMEngineListener listener in listeners) {
+            foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
                     listener.onSourceInstanceDelete(sni, sni.node);
                 }

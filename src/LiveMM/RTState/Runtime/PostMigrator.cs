@@ -191,8 +191,8 @@ namespace Delta.LiveMM.RTState.Runtime
             if (pni != null)
             {
                 // Only a lower max changes anything: an amount of 8 with a new max of 5 becomes 5.
-                // Raising the max leaves the amount as it is.
-                if (pni.amount > max)
+                // Raising the max, or a max of 0 (no maximum), leaves the amount as it is.
+                if (max != 0 && pni.amount > max)
                 {
                     op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(max)));
                     foreach (var game in engine.games)
