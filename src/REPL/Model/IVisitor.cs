@@ -1,8 +1,5 @@
 using Delta.Model.BaseType;
 
-using Var = Delta.REPL.Model.Var;
-using Value = Delta.Model.BaseType.Value;
-
 namespace Delta.REPL.Model
 {
     /// <summary>
