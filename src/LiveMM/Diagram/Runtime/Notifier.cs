@@ -304,7 +304,7 @@ namespace Delta.LiveMM.Diagram.Runtime
 
 			// Both lists are copied before either loop runs, so observers removed during the
 			// program listener callbacks are still notified in the edge loop.
-			var nList = this.edgeListeners.copy();
+			var eList = this.edgeListeners.copy();
 			var pList = this.programListeners.copy();
 
 			// Program listeners hear of the deletion before the edge's own listeners get onDelete.
@@ -316,7 +316,7 @@ namespace Delta.LiveMM.Diagram.Runtime
 					pl.onEdgeDelete(edge, name, source, target, visible);
 			}
 
-			foreach (EdgeListener l in nList)
+			foreach (EdgeListener l in eList)
 			{
 				if (l.getEdge() == edge)
 					l.onDelete();
