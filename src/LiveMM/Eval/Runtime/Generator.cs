@@ -49,76 +49,73 @@ private static readonly Field ValMetaObjectField = new Field("metaObject");
         }
 
         public void visit(BoolValCreate op) {
-            ID v__0 = op.getV().getKey();
-            Path vPath = new Path(v__0);
+            ID vId = op.getV().getKey();
+            Path vPath = new Path(vId);
 
-            BoolValue v__2 = op.getVal();
+            BoolValue val = op.getVal();
 
             // The object must be created before its field can be set.
-            op.addOperation(new ObjectCreate(v__0, BoolValType));
+            op.addOperation(new ObjectCreate(vId, BoolValType));
 
-            op.addOperation(new ObjectSet(vPath, BoolValValField, v__2));
+            op.addOperation(new ObjectSet(vPath, BoolValValField, val));
         }
 
         public void visit(BoolValDelete op) {
             IMetaObject v = op.getV();
-            ID v__0 = v.getKey();
-            Path vPath = new Path(v__0);
+            ID vId = v.getKey();
+            Path vPath = new Path(vId);
             BoolVal vObject = (BoolVal) v.getObject();
 
 			// The current value is recorded before it is cleared, so the delete can be inverted
 			// and restore it.
-			op.setOldVal((BoolValue) Delta.Runtime.Patcher.encode(vObject.val));
+			op.setOldVal(Delta.Runtime.Patcher.encode(vObject.val));
 
             // The field is reset to false before the object is deleted. For example, a BoolVal
             // holding true first has oldVal set to true, then val set to false, then the object
             // deleted.
             op.addOperation(new ObjectSet(vPath, BoolValValField, new BoolValue(false)));
 
-            op.addOperation(new ObjectDelete(v__0, BoolValType));
+            op.addOperation(new ObjectDelete(vId, BoolValType));
         }
 
         public void visit(IntValCreate op) {
-            ID v__0 = op.getV().getKey();
-            Path vPath = new Path(v__0);
+            ID vId = op.getV().getKey();
+            Path vPath = new Path(vId);
 
-            IntValue v__2 = op.getVal();
+            IntValue val = op.getVal();
 
-            op.addOperation(new ObjectCreate(v__0, IntValType));
+            op.addOperation(new ObjectCreate(vId, IntValType));
 
-            op.addOperation(new ObjectSet(vPath, IntValValField, v__2));
+            op.addOperation(new ObjectSet(vPath, IntValValField, val));
         }
 
         public void visit(IntValDelete op) {
             IMetaObject v = op.getV();
-            ID v__0 = v.getKey();
-            Path vPath = new Path(v__0);
+            ID vId = v.getKey();
+            Path vPath = new Path(vId);
             IntVal vObject = (IntVal) v.getObject();
 
 			// The current value is saved as oldVal before the field is cleared.
-			op.setOldVal((IntValue) Delta.Runtime.Patcher.encode(vObject.val));
+			op.setOldVal(Delta.Runtime.Patcher.encode(vObject.val));
 
             // The field is reset to 0 before the delete. For example, if val is 42, oldVal becomes
             // 42, then val is set to 0, then the object is deleted.
             op.addOperation(new ObjectSet(vPath, IntValValField, new IntValue(0)));
 
-            op.addOperation(new ObjectDelete(v__0, IntValType));
+            op.addOperation(new ObjectDelete(vId, IntValType));
         }
 
         public void visit(NullValCreate op) {
-            ID v__0 = op.getV().getKey();
-            Value vPath = new Path(v__0);
+            ID vId = op.getV().getKey();
 
-            op.addOperation(new ObjectCreate(v__0, NullValType));
+            op.addOperation(new ObjectCreate(vId, NullValType));
         }
 
         public void visit(NullValDelete op) {
             IMetaObject v = op.getV();
-            ID v__0 = v.getKey();
-            Value vPath = new Path(v__0);
-            NullVal vObject = (NullVal) v.getObject();
+            ID vId = v.getKey();
 
-            op.addOperation(new ObjectDelete(v__0, NullValType));
+            op.addOperation(new ObjectDelete(vId, NullValType));
         }
         /// <summary>
         /// ValDelete produces no edits here; the dependent deletes are added in PostMigrator

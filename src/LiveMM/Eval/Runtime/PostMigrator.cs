@@ -43,19 +43,19 @@ namespace Delta.LiveMM.Eval.Runtime {
         public void visit(ValDelete op) {
             Val vObject = (Val) op.getV().getObject();
 
-            BoolVal voObject = vObject as BoolVal;
-            if (voObject != null) {
-                op.addPostEffect(new BoolValDelete(voObject.getMetaObject(), (BoolValue) Delta.Runtime.Patcher.encode(voObject.val)));
+            BoolVal boolVal = vObject as BoolVal;
+            if (boolVal != null) {
+                op.addPostEffect(new BoolValDelete(boolVal.getMetaObject(), Delta.Runtime.Patcher.encode(boolVal.val)));
             }
 
-            IntVal vObject__1 = vObject as IntVal;
-            if (vObject__1 != null) {
-                op.addPostEffect(new IntValDelete(vObject__1.getMetaObject(), (IntValue) Delta.Runtime.Patcher.encode(vObject__1.val)));
+            IntVal intVal = vObject as IntVal;
+            if (intVal != null) {
+                op.addPostEffect(new IntValDelete(intVal.getMetaObject(), Delta.Runtime.Patcher.encode(intVal.val)));
             }
 
-            NullVal vObject__2 = vObject as NullVal;
-            if (vObject__2 != null) {
-                op.addPostEffect(new NullValDelete(vObject__2.getMetaObject()));
+            NullVal nullVal = vObject as NullVal;
+            if (nullVal != null) {
+                op.addPostEffect(new NullValDelete(nullVal.getMetaObject()));
             }
 
         }

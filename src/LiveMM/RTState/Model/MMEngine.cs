@@ -121,36 +121,36 @@ namespace Delta.LiveMM.RTState.Model {
    			}
    	
    			// decide based on procedure
-   			int result1 = 0;
+   			int amount = 0;
    	
    			if(how == How.Any) {
-   				result1 = this.stepEdgeAny(requested, srcNodeInstance, tgtNodeInstance);
+   				amount = this.stepEdgeAny(requested, srcNodeInstance, tgtNodeInstance);
    			}
    			if(how == How.All) {
-   				result1 = this.stepEdgeAll(requested, srcNodeInstance, tgtNodeInstance);
+   				amount = this.stepEdgeAll(requested, srcNodeInstance, tgtNodeInstance);
    			}
    			
    			// Zero or negative outcomes move nothing and record no flow. An unknown How value also
-   			// lands here, since result1 stays 0.
-   			if(result1 <= 0) {
+   			// lands here, since amount stays 0.
+   			if(amount <= 0) {
    				return false;
    			}
    	
    			// admin flow
-   			this.flows.add(new Flow(srcNodeInstance, edge, tgtNodeInstance, result1));
+   			this.flows.add(new Flow(srcNodeInstance, edge, tgtNodeInstance, amount));
    	
    			// state change
    			if(srcNodeInstance is PoolNodeInstance) {
    				// Values are read as old and written as new; a later flow reads what an earlier one
    				// stored. Example: a pool at 5 sending 3 stores 2.
    				int oldValue = this.evalContext.getOldValue(((PoolNodeInstance) srcNodeInstance));
-   				oldValue = oldValue - result1;
+   				oldValue = oldValue - amount;
    				this.evalContext.storeNewValue(((PoolNodeInstance) srcNodeInstance), oldValue);
    			}
    			
    			if(tgtNodeInstance is PoolNodeInstance) {
    				int oldValue = this.evalContext.getOldValue(((PoolNodeInstance) tgtNodeInstance));
-   				oldValue = oldValue + result1;
+   				oldValue = oldValue + amount;
    				this.evalContext.storeNewValue(((PoolNodeInstance) tgtNodeInstance), oldValue);
    			}
    	
