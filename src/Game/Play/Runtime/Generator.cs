@@ -165,7 +165,7 @@ namespace Delta.Game.Play.Runtime {
             
             // Patcher.encode turns the raw int into a Value, and the cast assumes it yields an
             // IntValue.
-            op.setOldAmount((IntValue) Patcher.encode(li.amount));
+            op.setOldAmount(Patcher.encode(li.amount));
             op.addOperation(new ObjectSet((Path) liPath, LabelInstanceAmountField, intValue));
         }
         
@@ -236,7 +236,7 @@ namespace Delta.Game.Play.Runtime {
             SpriteInstance si = (SpriteInstance) metaSi.getObject();
             IntValue intValue = op.getAmount();
             
-            op.setOldAmount((IntValue) Patcher.encode(si.amount));
+            op.setOldAmount(Patcher.encode(si.amount));
             op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceAmountField, intValue));
         }
         

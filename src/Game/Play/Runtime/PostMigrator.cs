@@ -38,8 +38,8 @@ namespace Delta.Game.Play.Runtime
         public void postMigrate(Event evt)
         {
             // Events that are not play operations are ignored.
-            Delta.Game.Play.Operation.IOperation posterior = evt as Delta.Game.Play.Operation.IOperation;
-            posterior?.accept(this);
+            Delta.Game.Play.Operation.IOperation operation = evt as Delta.Game.Play.Operation.IOperation;
+            operation?.accept(this);
         }
         
         public void visit(ButtonInstanceCreate op)
@@ -108,7 +108,7 @@ namespace Delta.Game.Play.Runtime
             LabelInstance li = (LabelInstance)op.getLi().getObject();
             // Stays false when the label's name matches no node or the node's state is not a pool,
             // so the label then shows 0.
-            bool is_pool = false;
+            bool isPool = false;
 
             String name = li.label.name;
             MMEngine engine = li.game.engine;
@@ -118,12 +118,12 @@ namespace Delta.Game.Play.Runtime
             {
                 if (engine.state[node] is PoolNodeInstance pnInstance)
                 {
-                    is_pool = true;
+                    isPool = true;
                     op.addPostEffect(new LabelInstanceSetAmount(li.getMetaObject(), Patcher.encode(pnInstance.amount)));
                 }
             }
 
-            if (!is_pool)
+            if (!isPool)
             {
                 op.addPostEffect(new LabelInstanceSetAmount(li.getMetaObject(), Patcher.encode(0)));
             }
@@ -151,7 +151,7 @@ namespace Delta.Game.Play.Runtime
         public void visit(SpriteInstanceUpdate op)
         {
             SpriteInstance si = (SpriteInstance)op.getSi().getObject();
-            bool is_pool = false;
+            bool isPool = false;
 
             String name = si.sprite.name;
             MMEngine engine = si.game.engine;
@@ -162,12 +162,12 @@ namespace Delta.Game.Play.Runtime
             {
                 if (engine.state[node] is PoolNodeInstance pnInstance)
                 {
-                    is_pool = true;
+                    isPool = true;
                     op.addPostEffect(new SpriteInstanceSetAmount(si.getMetaObject(), Patcher.encode(pnInstance.amount)));
                 }
             }
 
-            if (!is_pool)
+            if (!isPool)
             {
                 op.addPostEffect(new SpriteInstanceSetAmount(si.getMetaObject(), Patcher.encode(0)));
             }
@@ -197,21 +197,21 @@ namespace Delta.Game.Play.Runtime
         public void visit(VieGameAddElement op)
         {
             VieGame game = (VieGame)op.getG().getObject();
-            UI.Model.HUDElement hudel = (UI.Model.HUDElement)op.getHudElement().getObject();
+            UI.Model.HUDElement hudElement = (UI.Model.HUDElement)op.getHudElement().getObject();
 
-            if (hudel is UI.Model.Button b)
+            if (hudElement is UI.Model.Button b)
             {
                 MetaObject<ButtonInstance> bi = patcher.createMetaObject<ButtonInstance>();
                 op.addPostEffect(new ButtonInstanceCreate(bi, game.getMetaObject(), b.getMetaObject()));
             }
 
-            if (hudel is UI.Model.Label l)
+            if (hudElement is UI.Model.Label l)
             {
                 MetaObject<LabelInstance> li = patcher.createMetaObject<LabelInstance>();
                 op.addPostEffect(new LabelInstanceCreate(li, game.getMetaObject(), l.getMetaObject()));
             }
 
-            if (hudel is UI.Model.Sprite s)
+            if (hudElement is UI.Model.Sprite s)
             {
                 MetaObject<SpriteInstance> si = patcher.createMetaObject<SpriteInstance>();
                 op.addPostEffect(new SpriteInstanceCreate(si, game.getMetaObject(), s.getMetaObject()));
@@ -225,11 +225,11 @@ namespace Delta.Game.Play.Runtime
             // created and update the game in the run-time case.
             
             VieGame game = (VieGame)op.getG().getObject();
-            UI.Model.HUDElement hudel = (UI.Model.HUDElement)op.getHudElement().getObject();
+            UI.Model.HUDElement hudElement = (UI.Model.HUDElement)op.getHudElement().getObject();
 
             // Looks up the element by its HUD element; the indexer throws if the game holds none
             // for it.
-            GameElement e = game.elements[hudel];
+            GameElement e = game.elements[hudElement];
             op.addPostEffect(new GameElementDelete(e.getMetaObject()));
         }
 
@@ -256,9 +256,9 @@ namespace Delta.Game.Play.Runtime
             String name = op.getName().getValue();
             int amount = op.getAmount().getValue();
             
-            foreach (UI.Model.HUDElement hudel in game.elements.Keys)
+            foreach (UI.Model.HUDElement hudElement in game.elements.Keys)
             {
-                GameElement e = game.elements[hudel];
+                GameElement e = game.elements[hudElement];
                 if (e is LabelInstance li && li.label.name == name)
                 {
                     op.addPostEffect(new LabelInstanceSetAmount(li.getMetaObject(), Patcher.encode(amount)));

@@ -24,8 +24,8 @@ namespace Delta.Game.Play.Runtime
 
         public void preMigrate(Event evt)
         {
-            Delta.Game.Play.Operation.IOperation posterior = evt as Delta.Game.Play.Operation.IOperation;
-            posterior?.accept(this);
+            Delta.Game.Play.Operation.IOperation operation = evt as Delta.Game.Play.Operation.IOperation;
+            operation?.accept(this);
         }
         
         public void visit(ButtonInstanceCreate op)
@@ -118,9 +118,9 @@ namespace Delta.Game.Play.Runtime
             op.addPreEffect(new MMEngineRemoveGame(engine.getMetaObject(), game.getMetaObject()));
 
             // Iterating Keys while only queueing effects leaves the map unchanged during the loop.
-            foreach (UI.Model.HUDElement hudel in game.elements.Keys)
+            foreach (UI.Model.HUDElement hudElement in game.elements.Keys)
             {
-                GameElement e = game.elements[hudel];
+                GameElement e = game.elements[hudElement];
                 op.addPreEffect(new GameElementDelete(e.getMetaObject()));
             }
         }

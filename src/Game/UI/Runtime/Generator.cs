@@ -254,7 +254,7 @@ namespace Delta.Game.UI.Runtime
             // operation carries both old and new values and can be undone. Patcher.encode wraps
             // the runtime value in a model value. The cast assumes a string field encodes to a
             // StringValue.
-            op.setOldName((StringValue) Patcher.encode(button.name));
+            op.setOldName(Patcher.encode(button.name));
 
             op.addOperation(new ObjectSet((Path) b, ButtonNameField, name));
         }
@@ -269,9 +269,9 @@ namespace Delta.Game.UI.Runtime
             // Both old coordinates are captured from the live button before either new coordinate
             // is emitted. Undo then restores the position as a pair, even though the x and y sets
             // run as two separate steps.
-            op.setOldX((IntValue) Patcher.encode(button.x));
+            op.setOldX(Patcher.encode(button.x));
             IntValue y = op.getY();
-            op.setOldY((IntValue) Patcher.encode(button.y));
+            op.setOldY(Patcher.encode(button.y));
 
             op.addOperation(new ObjectSet((Path) b, ButtonXField, x));
             op.addOperation(new ObjectSet((Path) b, ButtonYField, y));
@@ -284,7 +284,7 @@ namespace Delta.Game.UI.Runtime
             Button button = (Button) bmo.getObject();
             StringValue text = op.getText();
 
-            op.setOldText((StringValue) Patcher.encode(button.text));
+            op.setOldText(Patcher.encode(button.text));
 
             op.addOperation(new ObjectSet((Path) b, ButtonTextField, text));
         }
@@ -296,7 +296,7 @@ namespace Delta.Game.UI.Runtime
             Button button = (Button) bmo.getObject();
             BoolValue visible = op.getVisible();
 
-            op.setOldVisible((BoolValue) Patcher.encode(button.visible));
+            op.setOldVisible(Patcher.encode(button.visible));
 
             op.addOperation(new ObjectSet((Path) b, ButtonVisibleField, visible));
         }
@@ -499,7 +499,7 @@ namespace Delta.Game.UI.Runtime
             
             // The old name is captured before the new one is emitted, so the operation holds what
             // undo needs.
-            op.setOldName((StringValue) Patcher.encode(label.name));
+            op.setOldName(Patcher.encode(label.name));
 
             op.addOperation(new ObjectSet((Path) l, LabelNameField, name));
         }
@@ -513,9 +513,9 @@ namespace Delta.Game.UI.Runtime
 
             // Both old coordinates are read from the live label before either new coordinate is
             // emitted.
-            op.setOldX((IntValue) Patcher.encode(label.x));
+            op.setOldX(Patcher.encode(label.x));
             IntValue y= op.getY();
-            op.setOldY((IntValue) Patcher.encode(label.y));
+            op.setOldY(Patcher.encode(label.y));
 
             op.addOperation(new ObjectSet((Path) l, LabelXField, x));
             op.addOperation(new ObjectSet((Path) l, LabelYField, y));
@@ -528,7 +528,7 @@ namespace Delta.Game.UI.Runtime
             Label label = (Label) lmo.getObject();
             StringValue text = op.getText();
             
-            op.setOldText((StringValue) Patcher.encode(label.text));
+            op.setOldText(Patcher.encode(label.text));
 
             op.addOperation(new ObjectSet((Path) l, LabelTextField, text));
         }
@@ -540,7 +540,7 @@ namespace Delta.Game.UI.Runtime
             Label label = (Label) lmo.getObject();
             BoolValue visible = op.getVisible();
             
-            op.setOldVisible((BoolValue) Patcher.encode(label.visible));
+            op.setOldVisible(Patcher.encode(label.visible));
 
             op.addOperation(new ObjectSet((Path) l, LabelVisibleField, visible));
         }
@@ -596,7 +596,7 @@ namespace Delta.Game.UI.Runtime
             Sprite sprite = (Sprite) smo.getObject();
             StringValue name = op.getName();
 
-            op.setOldName((StringValue) Patcher.encode(sprite.name));
+            op.setOldName(Patcher.encode(sprite.name));
 
             op.addOperation(new ObjectSet((Path) s, SpriteNameField, name));
         }
@@ -610,7 +610,7 @@ namespace Delta.Game.UI.Runtime
 
             // The old image path is captured from the live sprite before the new value is emitted,
             // so the swap can be undone.
-            op.setOldImage((StringValue) Patcher.encode(sprite.image));
+            op.setOldImage(Patcher.encode(sprite.image));
 
             op.addOperation(new ObjectSet((Path) s, SpriteImageField, image));
         }
@@ -624,9 +624,9 @@ namespace Delta.Game.UI.Runtime
 
             // As with the other element kinds, the old x and y are both captured before the new
             // pair is emitted.
-            op.setOldX((IntValue) Patcher.encode(sprite.x));
+            op.setOldX(Patcher.encode(sprite.x));
             IntValue y= op.getY();
-            op.setOldY((IntValue) Patcher.encode(sprite.y));
+            op.setOldY(Patcher.encode(sprite.y));
 
             op.addOperation(new ObjectSet((Path) s, SpriteXField, x));
             op.addOperation(new ObjectSet((Path) s, SpriteYField, y));
@@ -639,7 +639,7 @@ namespace Delta.Game.UI.Runtime
             Sprite sprite = (Sprite) smo.getObject();
             BoolValue visible = op.getVisible();
             
-            op.setOldVisible((BoolValue) Patcher.encode(sprite.visible));
+            op.setOldVisible(Patcher.encode(sprite.visible));
 
             op.addOperation(new ObjectSet((Path) s, SpriteVisibleField, visible));
         }

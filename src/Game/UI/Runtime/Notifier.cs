@@ -214,13 +214,13 @@ namespace Delta.Game.UI.Runtime
             StringValue oName = op.getOName();
             StringValue nName = op.getNName();
 
-            String oname = oName.getValue();
-            String nname = nName.getValue();
+            String oldName = oName.getValue();
+            String newName = nName.getValue();
 
             op.getHud().getObject<HUD>();
 
             foreach (HUDListener l in hudListeners.copy())
-                l.onUpdateName(oname, nname);
+                l.onUpdateName(oldName, newName);
         }
 
         public void visit(HUDUpdateType op)

@@ -35,7 +35,7 @@ namespace Delta.Game.UI.Runtime
          var b = (Delta.Game.UI.Model.Button)op.getB().getObject();
          var hud = (Delta.Game.UI.Model.HUD)op.getHud().getObject();
          op.addPostEffect(new Delta.Game.UI.Operation.HUDAddElement(hud.getMetaObject(), b.getMetaObject()));
-         op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
+         op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b.getMetaObject(), Patcher.encode(true)));
       }
       public void visit(Delta.Game.UI.Operation.ButtonDelete op)
       {
@@ -81,24 +81,24 @@ namespace Delta.Game.UI.Runtime
             {
                if (s.name == name)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode("")));
-                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s.getMetaObject(), Patcher.encode("")));
+                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s.getMetaObject(), Patcher.encode(false)));
                }
             }
             if (e is Delta.Game.UI.Model.Label l)
             {
                if (l.name == name)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode("")));
-                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l.getMetaObject(), Patcher.encode("")));
+                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l.getMetaObject(), Patcher.encode(false)));
                }
             }
             if (e is Delta.Game.UI.Model.Button b)
             {
                if (b.name == name)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode("")));
-                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b.getMetaObject(), Patcher.encode("")));
+                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b.getMetaObject(), Patcher.encode(false)));
                }
             }
          }
@@ -118,21 +118,21 @@ namespace Delta.Game.UI.Runtime
             {
                if (s.name == oName)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode(nName)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s.getMetaObject(), Patcher.encode(nName)));
                }
             }
             if (e is Delta.Game.UI.Model.Label l)
             {
                if (l.name == oName)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode(nName)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l.getMetaObject(), Patcher.encode(nName)));
                }
             }
             if (e is Delta.Game.UI.Model.Button b)
             {
                if (b.name == oName)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b.getMetaObject(), (Delta.Model.BaseType.StringValue)Patcher.encode(nName)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b.getMetaObject(), Patcher.encode(nName)));
                }
             }
          }
@@ -153,7 +153,7 @@ namespace Delta.Game.UI.Runtime
             {
                if (s.name == name && s.x == 0 && s.y == 0)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetLocation(s.getMetaObject(), (Delta.Model.BaseType.IntValue)Patcher.encode(nx), (Delta.Model.BaseType.IntValue)Patcher.encode(ny)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetLocation(s.getMetaObject(), Patcher.encode(nx), Patcher.encode(ny)));
                }
             }
             if (e is Delta.Game.UI.Model.Label l)
@@ -162,14 +162,14 @@ namespace Delta.Game.UI.Runtime
                {
                   // Labels are offset from the given point: for x=100 and y=50 the label goes to
                   // (70, 330), that is 30 left and 280 down.
-                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetLocation(l.getMetaObject(), (Delta.Model.BaseType.IntValue)Patcher.encode(nx - 30), (Delta.Model.BaseType.IntValue)Patcher.encode(ny + 280)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.LabelSetLocation(l.getMetaObject(), Patcher.encode(nx - 30), Patcher.encode(ny + 280)));
                }
             }
             if (e is Delta.Game.UI.Model.Button b)
             {
                if (b.name == name && b.x == 0 && b.y == 0)
                {
-                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetLocation(b.getMetaObject(), (Delta.Model.BaseType.IntValue)Patcher.encode(nx), (Delta.Model.BaseType.IntValue)Patcher.encode(ny)));
+                  op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetLocation(b.getMetaObject(), Patcher.encode(nx), Patcher.encode(ny)));
                }
             }
          }
@@ -195,28 +195,28 @@ namespace Delta.Game.UI.Runtime
                // name.
                var s = patcher.createMetaObject<Delta.Game.UI.Model.Sprite>();
                op.addPostEffect(new Delta.Game.UI.Operation.SpriteCreate(s, hud.getMetaObject()));
-               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s, (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
-               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
-               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetImage(s, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s, Patcher.encode(true)));
+               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetName(s, Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetImage(s, Patcher.encode(name)));
             }
             if (label == null)
             {
                var l = patcher.createMetaObject<Delta.Game.UI.Model.Label>();
                op.addPostEffect(new Delta.Game.UI.Operation.LabelCreate(l, hud.getMetaObject()));
-               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l, (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
-               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetText(l, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
-               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l, Patcher.encode(true)));
+               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetText(l, Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetName(l, Patcher.encode(name)));
             }
          }
          else
          {
             if (label != null)
             {
-               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(label.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+               op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(label.getMetaObject(), Patcher.encode(false)));
             }
             if (sprite != null)
             {
-               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(sprite.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+               op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(sprite.getMetaObject(), Patcher.encode(false)));
             }
          }
       }
@@ -237,9 +237,9 @@ namespace Delta.Game.UI.Runtime
             {
                var b = patcher.createMetaObject<Delta.Game.UI.Model.Button>();
                op.addPostEffect(new Delta.Game.UI.Operation.ButtonCreate(b, hud.getMetaObject()));
-               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b, (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
-               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetText(b, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
-               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b, (Delta.Model.BaseType.StringValue)Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(b, Patcher.encode(true)));
+               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetText(b, Patcher.encode(name)));
+               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetName(b, Patcher.encode(name)));
             }
          }
          else
@@ -247,7 +247,7 @@ namespace Delta.Game.UI.Runtime
             if (button != null)
             {
                var value = button.getMetaObject();
-               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(value, (Delta.Model.BaseType.BoolValue)Patcher.encode(false)));
+               op.addPostEffect(new Delta.Game.UI.Operation.ButtonSetVisible(value, Patcher.encode(false)));
             }
          }
       }
@@ -298,7 +298,7 @@ namespace Delta.Game.UI.Runtime
          var l = (Delta.Game.UI.Model.Label)op.getL().getObject();
          var hud = (Delta.Game.UI.Model.HUD)op.getHud().getObject();
          op.addPostEffect(new Delta.Game.UI.Operation.HUDAddElement(hud.getMetaObject(), l.getMetaObject()));
-         op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
+         op.addPostEffect(new Delta.Game.UI.Operation.LabelSetVisible(l.getMetaObject(), Patcher.encode(true)));
       }
       public void visit(Delta.Game.UI.Operation.LabelDelete op)
       {
@@ -333,7 +333,7 @@ namespace Delta.Game.UI.Runtime
          var s = (Delta.Game.UI.Model.Sprite)op.getS().getObject();
          var hud = (Delta.Game.UI.Model.HUD)op.getHud().getObject();
          op.addPostEffect(new Delta.Game.UI.Operation.HUDAddElement(hud.getMetaObject(), s.getMetaObject()));
-         op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s.getMetaObject(), (Delta.Model.BaseType.BoolValue)Patcher.encode(true)));
+         op.addPostEffect(new Delta.Game.UI.Operation.SpriteSetVisible(s.getMetaObject(), Patcher.encode(true)));
       }
       public void visit(Delta.Game.UI.Operation.SpriteDelete op)
       {
