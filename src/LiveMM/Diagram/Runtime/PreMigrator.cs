@@ -81,7 +81,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
             // Clears the expression before anything else, so the edge no longer names other nodes
             // while it is being unlinked.
             op.addPreEffect(new EdgeSetExpression(edge.getMetaObject(),
-              (StringValue) Patcher.encode("")));
+              Patcher.encode("")));
             // The source loses its output and the target loses its input. The edge is then taken
             // out of the program last.
             op.addPreEffect(new NodeRemoveOutput(src.getMetaObject(), edge.getMetaObject()));
@@ -158,7 +158,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
             foreach (var hud in program.huds) {
                 op.addPreEffect(new HUDUpdateDelete(
                     hud.getMetaObject(),
-                    (StringValue) Patcher.encode(name)
+                    Patcher.encode(name)
                 ));
             }
             // The node leaves the program before its edges are deleted.
@@ -195,8 +195,8 @@ namespace Delta.LiveMM.Diagram.Runtime {
             foreach (var hud in node.p.huds) {
                 op.addPreEffect(new HUDUpdateName(
                     hud.getMetaObject(),
-                    (StringValue) Patcher.encode(node.name),
-                    (StringValue) Patcher.encode(name)
+                    Patcher.encode(node.name),
+                    Patcher.encode(name)
                 ));
             }
             
