@@ -160,7 +160,7 @@ namespace Delta.LiveMM.Expression.Runtime {
    			} else {
    				op.setOldLhs(null);
    			}
-   			op.setOldOpr((EnumValue) Patcher.encode(exp.opr));
+   			op.setOldOpr(Patcher.encode(exp.opr));
    			if(exp.rhs != null) {
    				op.setOldRhs(exp.rhs.getMetaObject());
    			} else {
@@ -191,7 +191,7 @@ namespace Delta.LiveMM.Expression.Runtime {
    	
    			// The old value is kept first, then the field is reset to false before the delete, so
    			// undo can restore it.
-   			op.setOldVal((BoolValue) Patcher.encode(exp.val));
+   			op.setOldVal(Patcher.encode(exp.val));
    	
    			op.addOperation(new ObjectSet((Path) path, BoolExpValField, new BoolValue(false)));
    			op.addOperation(new ObjectDelete(id, BoolExpType));
@@ -217,7 +217,7 @@ namespace Delta.LiveMM.Expression.Runtime {
    	
    			// The old name is saved before the name field is set to null and the object is
    			// deleted.
-   			op.setOldName((StringValue) Patcher.encode(exp.name));
+   			op.setOldName(Patcher.encode(exp.name));
    	
    			op.addOperation(new ObjectSet((Path) path, IdentifierNameField, NullValue.Null));
    			op.addOperation(new ObjectDelete(id, VarExpType));
@@ -239,7 +239,7 @@ namespace Delta.LiveMM.Expression.Runtime {
    			IntExp exp = (IntExp) e.getObject();
    	
    			// The old integer is saved, and the field is reset to 0 before the object is deleted.
-   			op.setOldVal((IntValue) Patcher.encode(exp.val));
+   			op.setOldVal(Patcher.encode(exp.val));
    			
    			op.addOperation(new ObjectSet((Path) path, IntExpValField, new IntValue(0)));
    			op.addOperation(new ObjectDelete(id, IntExpType));
@@ -298,7 +298,7 @@ namespace Delta.LiveMM.Expression.Runtime {
    			Value path = new Path(e.getKey());
    			UnExp exp = (UnExp) e.getObject();
    	
-   			op.setOldOpr((EnumValue) Patcher.encode(exp.opr));
+   			op.setOldOpr(Patcher.encode(exp.opr));
    			if(exp.exp != null) {
    				op.setOldExp(exp.exp.getMetaObject());
    			} else {

@@ -58,10 +58,10 @@ namespace Delta.LiveMM.Expression.Runtime
             if (e is Model.BinExp binExp) {
                 // Captures lhs, operator and rhs as they are now, so the BinExpDelete carries
                 // everything its inverse needs to recreate the node.
-                op.addPostEffect(new BinExpDelete(binExp.getMetaObject(), ((Model.Exp) binExp.lhs).getMetaObject(), (EnumValue)Patcher.encode(binExp.opr), ((Model.Exp) binExp.rhs).getMetaObject()));
+                op.addPostEffect(new BinExpDelete(binExp.getMetaObject(), ((Model.Exp) binExp.lhs).getMetaObject(), Patcher.encode(binExp.opr), ((Model.Exp) binExp.rhs).getMetaObject()));
             }
             if (e is Model.UnExp unExp) {
-                op.addPostEffect(new UnExpDelete(unExp.getMetaObject(), (EnumValue) Patcher.encode(unExp.opr), unExp.exp.getMetaObject()));
+                op.addPostEffect(new UnExpDelete(unExp.getMetaObject(), Patcher.encode(unExp.opr), unExp.exp.getMetaObject()));
             }
             if (e is Model.ValExp valExp) {
                 op.addPostEffect(new ValExpDelete(valExp.getMetaObject()));
@@ -107,13 +107,13 @@ namespace Delta.LiveMM.Expression.Runtime
         public void visit(ValExpDelete op) {
             Model.ValExp valExp = (Model.ValExp) op.getVe().getObject();
             if (valExp is Model.VarExp varExp){
-                op.addPostEffect(new VarExpDelete(varExp.getMetaObject(), (StringValue) Patcher.encode(varExp.name)));
+                op.addPostEffect(new VarExpDelete(varExp.getMetaObject(), Patcher.encode(varExp.name)));
             }
             if (valExp is Model.IntExp intExp){
-                op.addPostEffect(new IntExpDelete(intExp.getMetaObject(), (IntValue) Patcher.encode(intExp.val)));
+                op.addPostEffect(new IntExpDelete(intExp.getMetaObject(), Patcher.encode(intExp.val)));
             }
             if (valExp is Model.BoolExp boolExp){
-                op.addPostEffect(new BoolExpDelete(boolExp.getMetaObject(), (BoolValue) Patcher.encode(boolExp.val)));
+                op.addPostEffect(new BoolExpDelete(boolExp.getMetaObject(), Patcher.encode(boolExp.val)));
             }   
         }
     }

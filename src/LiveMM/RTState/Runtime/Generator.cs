@@ -88,7 +88,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             BoolValue triggered = op.getTriggered();
             // Read the current flag before the new value is queued, otherwise the saved old value
             // would equal the new one.
-            op.setOldTriggered((BoolValue)Patcher.encode(dnio.triggered));
+            op.setOldTriggered(Patcher.encode(dnio.triggered));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(dni, DrainNodeInstanceTriggeredField, triggered));
         }
 
@@ -300,7 +300,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             MMEngine eo = (MMEngine)engineMO.getObject();
             BoolValue change = op.getChange();
             // Capture the old flag from the live object before queuing the set that replaces it.
-            op.setOldChange((BoolValue)Patcher.encode(eo.change));
+            op.setOldChange(Patcher.encode(eo.change));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(engine, MMEngineChangeField, change));
         }
 
@@ -506,7 +506,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             }
             // The amount is reset to 0 below, so its current value must be recorded now or it is
             // lost to undo.
-            op.setOldAmount((IntValue)Patcher.encode(pnio.amount));
+            op.setOldAmount(Patcher.encode(pnio.amount));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(pni, PoolNodeInstanceNodeField, NullValue.Null));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(pni, PoolNodeInstanceTriggeredField, new BoolValue(false)));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(pni, PoolNodeInstanceAmountField, new IntValue(0)));
@@ -522,7 +522,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             Path pni = new Path(pniMO.getKey());
             PoolNodeInstance pnio = (PoolNodeInstance)pniMO.getObject();
             BoolValue triggered = op.getTriggered();
-            op.setOldTriggered((BoolValue)Patcher.encode(pnio.triggered));
+            op.setOldTriggered(Patcher.encode(pnio.triggered));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(pni, PoolNodeInstanceTriggeredField, triggered));
         }
 
@@ -535,7 +535,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             Path pni = new Path(pniMO.getKey());
             PoolNodeInstance pnio = (PoolNodeInstance)pniMO.getObject();
             IntValue amount = op.getAmount();
-            op.setOldAmount((IntValue)Patcher.encode(pnio.amount));
+            op.setOldAmount(Patcher.encode(pnio.amount));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(pni, PoolNodeInstanceAmountField, amount));
         }
 
@@ -587,7 +587,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             Path sni = new Path(sniMO.getKey());
             SourceNodeInstance snio = (SourceNodeInstance)sniMO.getObject();
             BoolValue triggered = op.getTriggered();
-            op.setOldTriggered((BoolValue)Patcher.encode(snio.triggered));
+            op.setOldTriggered(Patcher.encode(snio.triggered));
             op.addOperation(new Delta.Model.BaseOperation.ObjectSet(sni, SourceNodeInstanceTriggeredField, triggered));
         }
 

@@ -95,7 +95,7 @@ namespace Delta.LiveMM.RTState.Runtime
                     }
 
                     op.addPostEffect(new NodeInstanceSetTriggered(ni.getMetaObject(),
-                        (BoolValue) Patcher.encode(true)));
+                        Patcher.encode(true)));
                     op.addPostEffect(new MMEngineStep(engine.getMetaObject()));
                     
                 }
@@ -119,7 +119,7 @@ namespace Delta.LiveMM.RTState.Runtime
                     var pni = patcher.createMetaObject<PoolNodeInstance>();
                     
                     op.addPostEffect(new PoolNodeInstanceCreate(pni, engine.getMetaObject(), node.getMetaObject(), 
-                        (IntValue)Patcher.encode(at)));
+                        Patcher.encode(at)));
                     op.addPostEffect(new MMEngineAddNodeInstance(engine.getMetaObject(), node.getMetaObject(), pni));
                 }
                 if (node.behavior is SourceBehavior source)
@@ -162,20 +162,20 @@ namespace Delta.LiveMM.RTState.Runtime
             {
                 if (at <= max)
                 {
-                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(at)));
+                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), Patcher.encode(at)));
                     
                     foreach (var game in engine.games)
                     {
-                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), (StringValue)Patcher.encode(node.name), (IntValue)Patcher.encode(at)));
+                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), Patcher.encode(node.name), Patcher.encode(at)));
                     }
                 }
                 else
                 {
-                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(max)));
+                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), Patcher.encode(max)));
                     
                     foreach (var game in engine.games)
                     {
-                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), (StringValue)Patcher.encode(node.name), (IntValue)Patcher.encode(max)));
+                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), Patcher.encode(node.name), Patcher.encode(max)));
                     }
                 }
             }
@@ -194,10 +194,10 @@ namespace Delta.LiveMM.RTState.Runtime
                 // Raising the max, or a max of 0 (no maximum), leaves the amount as it is.
                 if (max != 0 && pni.amount > max)
                 {
-                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(max)));
+                    op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), Patcher.encode(max)));
                     foreach (var game in engine.games)
                     {
-                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), (StringValue)Patcher.encode(node.name), (IntValue)Patcher.encode(max)));
+                        op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), Patcher.encode(node.name), Patcher.encode(max)));
                     }
                 }
             }
@@ -270,7 +270,7 @@ namespace Delta.LiveMM.RTState.Runtime
             var engine = (MMEngine) op.getEngine().getObject();
             if (engine.change)
             {
-                op.addPostEffect(new MMEngineSetChange(engine.getMetaObject(), (BoolValue) Patcher.encode(false)));
+                op.addPostEffect(new MMEngineSetChange(engine.getMetaObject(), Patcher.encode(false)));
                 op.addPostEffect(new MMEngineStep(engine.getMetaObject()));
             }
         }
@@ -301,10 +301,10 @@ namespace Delta.LiveMM.RTState.Runtime
                 {
                     if (when == When.Auto)
                     {
-                        op.addPostEffect(new NodeInstanceSetTriggered(ni.getMetaObject(), (BoolValue) Patcher.encode(true)));
+                        op.addPostEffect(new NodeInstanceSetTriggered(ni.getMetaObject(), Patcher.encode(true)));
                     }
 
-                    op.addPostEffect(new NodeInstanceSetTriggered(ni.getMetaObject(), (BoolValue) Patcher.encode(false)));
+                    op.addPostEffect(new NodeInstanceSetTriggered(ni.getMetaObject(), Patcher.encode(false)));
                     // add work for next step
                     if (act == Act.Pull && how == How.All)
                     {
@@ -339,8 +339,8 @@ namespace Delta.LiveMM.RTState.Runtime
            {
                int i = engine.random.Next(engine.pushAllWork.Count);
                var ni = engine.pushAllWork.ElementAt(i);
-               op.addPostEffect(new MMEngineRemovePushAllWork(engine.getMetaObject(), (IntValue)Patcher.encode(i), ni.getMetaObject()));
-               op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), (EnumValue)Patcher.encode(Act.Push), (EnumValue)Patcher.encode(How.All)));
+               op.addPostEffect(new MMEngineRemovePushAllWork(engine.getMetaObject(), Patcher.encode(i), ni.getMetaObject()));
+               op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), Patcher.encode(Act.Push), Patcher.encode(How.All)));
                op.addPostEffect(new MMEngineStepPushAll(engine.getMetaObject()));
            } 
         }
@@ -353,8 +353,8 @@ namespace Delta.LiveMM.RTState.Runtime
             {
                 int i = engine.random.Next(engine.pushAnyWork.Count);
                 var ni = engine.pushAnyWork.ElementAt(i);
-                op.addPostEffect(new MMEngineRemovePushAnyWork(engine.getMetaObject(), (IntValue)Patcher.encode(i), ni.getMetaObject()));
-                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), (EnumValue)Patcher.encode(Act.Push), (EnumValue)Patcher.encode(How.Any)));
+                op.addPostEffect(new MMEngineRemovePushAnyWork(engine.getMetaObject(), Patcher.encode(i), ni.getMetaObject()));
+                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), Patcher.encode(Act.Push), Patcher.encode(How.Any)));
                 op.addPostEffect(new MMEngineStepPushAny(engine.getMetaObject()));
             }
         }
@@ -367,8 +367,8 @@ namespace Delta.LiveMM.RTState.Runtime
             {
                 int i = engine.random.Next(engine.pullAllWork.Count);
                 var ni = engine.pullAllWork.ElementAt(i);
-                op.addPostEffect(new MMEngineRemovePullAllWork(engine.getMetaObject(), (IntValue)Patcher.encode(i), ni.getMetaObject()));
-                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), (EnumValue)Patcher.encode(Act.Pull), (EnumValue)Patcher.encode(How.All)));
+                op.addPostEffect(new MMEngineRemovePullAllWork(engine.getMetaObject(), Patcher.encode(i), ni.getMetaObject()));
+                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), Patcher.encode(Act.Pull), Patcher.encode(How.All)));
                 op.addPostEffect(new MMEngineStepPullAll(engine.getMetaObject()));
             }
         }
@@ -381,8 +381,8 @@ namespace Delta.LiveMM.RTState.Runtime
             {
                 int i = engine.random.Next(engine.pullAnyWork.Count);
                 var ni = engine.pullAnyWork.ElementAt(i);
-                op.addPostEffect(new MMEngineRemovePullAnyWork(engine.getMetaObject(), (IntValue)Patcher.encode(i), ni.getMetaObject()));
-                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), (EnumValue)Patcher.encode(Act.Pull), (EnumValue)Patcher.encode(How.Any)));
+                op.addPostEffect(new MMEngineRemovePullAnyWork(engine.getMetaObject(), Patcher.encode(i), ni.getMetaObject()));
+                op.addPostEffect(new MMEngineActivate(engine.getMetaObject(), ni.getMetaObject(), Patcher.encode(Act.Pull), Patcher.encode(How.Any)));
                 op.addPostEffect(new MMEngineStepPullAny(engine.getMetaObject()));
             }
         }
@@ -531,7 +531,7 @@ namespace Delta.LiveMM.RTState.Runtime
                     int amount = flow.getFlow();
 
                     op.addPostEffect(new MMEngineFlow(engine.getMetaObject(), srcNi.getMetaObject(), edge.getMetaObject(),
-                        tgtNi.getMetaObject(), (IntValue)Patcher.encode(amount)));
+                        tgtNi.getMetaObject(), Patcher.encode(amount)));
                 }
                 
                 op.addPostEffect(new MMEngineSuccess(engine.getMetaObject(), ni.getMetaObject()));
@@ -553,8 +553,8 @@ namespace Delta.LiveMM.RTState.Runtime
             var tgtNi = (NodeInstance) op.getTgtNodeInstance().getObject();
             int amount = op.getAmount().getValue();
             
-            op.addPostEffect(new NodeInstanceRemoveAmount(srcNi.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(amount)));
-            op.addPostEffect(new NodeInstanceAddAmount(tgtNi.getMetaObject(), engine.getMetaObject(), (IntValue)Patcher.encode(amount)));
+            op.addPostEffect(new NodeInstanceRemoveAmount(srcNi.getMetaObject(), engine.getMetaObject(), Patcher.encode(amount)));
+            op.addPostEffect(new NodeInstanceAddAmount(tgtNi.getMetaObject(), engine.getMetaObject(), Patcher.encode(amount)));
             
             // The amounts sent to games are computed from the current pool amount, because the
             // remove/add steps above have not run yet. For example, a source pool at 5 with a flow
@@ -563,12 +563,12 @@ namespace Delta.LiveMM.RTState.Runtime
             {
                 if (srcNi is PoolNodeInstance pni)
                 {
-                    op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), (StringValue) Patcher.encode(pni.node.name), (IntValue)Patcher.encode(pni.amount - amount)));
+                    op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), Patcher.encode(pni.node.name), Patcher.encode(pni.amount - amount)));
                 }
 
                 if (tgtNi is PoolNodeInstance tpni)
                 {
-                    op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), (StringValue) Patcher.encode(tpni.node.name), (IntValue)Patcher.encode(tpni.amount + amount)));
+                    op.addPostEffect(new VieGameUpdateAmount(game.getMetaObject(), Patcher.encode(tpni.node.name), Patcher.encode(tpni.amount + amount)));
                 }
             }
 
@@ -590,8 +590,8 @@ namespace Delta.LiveMM.RTState.Runtime
                 var triggeredNi = engine.state[node];
                 // unnecessary but helps with debug for now
                 op.addPostEffect(new MMEngineTriggerEdge(engine.getMetaObject(), ni.getMetaObject(), edge.getMetaObject()));
-                op.addPostEffect(new NodeInstanceSetTriggered(triggeredNi.getMetaObject(), (BoolValue) Patcher.encode(true)));
-                op.addPostEffect(new MMEngineSetChange(engine.getMetaObject(), (BoolValue) Patcher.encode(true)));
+                op.addPostEffect(new NodeInstanceSetTriggered(triggeredNi.getMetaObject(), Patcher.encode(true)));
+                op.addPostEffect(new MMEngineSetChange(engine.getMetaObject(), Patcher.encode(true)));
             }
         }
         
@@ -630,7 +630,7 @@ namespace Delta.LiveMM.RTState.Runtime
             if (ni is PoolNodeInstance p)
             {
                 op.addPostEffect(new PoolNodeInstanceDelete(p.getMetaObject(), engine.getMetaObject(), p.node.getMetaObject(),
-                    (IntValue)Patcher.encode(p.amount)));
+                    Patcher.encode(p.amount)));
             }
         }
 
@@ -645,17 +645,17 @@ namespace Delta.LiveMM.RTState.Runtime
             // Convenient way of doing it =)
             if (ni is DrainNodeInstance d)
             {
-                op.addPostEffect(new DrainNodeInstanceSetTriggered(d.getMetaObject(), (BoolValue) Patcher.encode(triggered)));
+                op.addPostEffect(new DrainNodeInstanceSetTriggered(d.getMetaObject(), Patcher.encode(triggered)));
             }
 
             if (ni is SourceNodeInstance s)
             {
-                op.addPostEffect(new SourceNodeInstanceSetTriggered(s.getMetaObject(), (BoolValue) Patcher.encode(triggered)));
+                op.addPostEffect(new SourceNodeInstanceSetTriggered(s.getMetaObject(), Patcher.encode(triggered)));
             }
             
             if (ni is PoolNodeInstance p)
             {
-                op.addPostEffect(new PoolNodeInstanceSetTriggered(p.getMetaObject(), (BoolValue) Patcher.encode(triggered)));
+                op.addPostEffect(new PoolNodeInstanceSetTriggered(p.getMetaObject(), Patcher.encode(triggered)));
             }
         }
         
@@ -670,7 +670,7 @@ namespace Delta.LiveMM.RTState.Runtime
             if (ni is PoolNodeInstance p)
             {
                 op.addPostEffect(new PoolNodeInstanceSetAmount(p.getMetaObject(), engine.getMetaObject(),
-                    (IntValue) Patcher.encode(p.amount + amount)));
+                    Patcher.encode(p.amount + amount)));
             }
         }
         
@@ -683,7 +683,7 @@ namespace Delta.LiveMM.RTState.Runtime
             if (ni is PoolNodeInstance p)
             {
                 op.addPostEffect(new PoolNodeInstanceSetAmount(p.getMetaObject(), engine.getMetaObject(),
-                    (IntValue) Patcher.encode(p.amount - amount)));
+                    Patcher.encode(p.amount - amount)));
             }
         }
         
@@ -697,7 +697,7 @@ namespace Delta.LiveMM.RTState.Runtime
             // The starting amount is applied as a separate set-amount step, so it appears in the
             // recorded steps like any other amount change.
             op.addPostEffect(new PoolNodeInstanceSetAmount(pni.getMetaObject(), engine.getMetaObject(), 
-                (IntValue) Patcher.encode(amount)));
+                Patcher.encode(amount)));
         }
 
         public void visit(PoolNodeInstanceDelete op)
