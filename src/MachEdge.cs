@@ -152,7 +152,6 @@ public class MachEdge : GraphNode, EdgeListener
         var e = edge.getMetaObject();
         var p = edge.p.getMetaObject();
         var n = Delta.Runtime.Patcher.encode(edge.name);
-        var t = Delta.Runtime.Patcher.encode(edge.t);
         var v = Delta.Runtime.Patcher.encode(edge.visible);
         var srcT = edge.src.getMetaObject();
         var tgtT = edge.tgt.getMetaObject();

@@ -276,13 +276,13 @@ namespace Vie.HUD
 
             // Patcher.encode is cast to the expected value type, and the cast throws if a
             // different type is returned.
-            Delta.Model.BaseType.IntValue iX = (Delta.Model.BaseType.IntValue)Patcher.encode(x);
-            Delta.Model.BaseType.IntValue iY = (Delta.Model.BaseType.IntValue)Patcher.encode(y);
+            Delta.Model.BaseType.IntValue iX = Patcher.encode(x);
+            Delta.Model.BaseType.IntValue iY = Patcher.encode(y);
 
             ButtonSetLocation bsp = new ButtonSetLocation(buttonMetaObj, iX, iY);
             engine.schedule(bsp);
 
-            Delta.Model.BaseType.StringValue iStr = (Delta.Model.BaseType.StringValue)Patcher.encode(name);
+            Delta.Model.BaseType.StringValue iStr = Patcher.encode(name);
 
             ButtonSetName bsn = new ButtonSetName(buttonMetaObj, iStr);
             engine.schedule(bsn);
@@ -297,13 +297,13 @@ namespace Vie.HUD
             LabelCreate lc = new LabelCreate(labelMetaObj, hudMetaObj);
             engine.schedule(lc);
 
-            Delta.Model.BaseType.IntValue iX = (Delta.Model.BaseType.IntValue)Patcher.encode(x);
-            Delta.Model.BaseType.IntValue iY = (Delta.Model.BaseType.IntValue)Patcher.encode(y);
+            Delta.Model.BaseType.IntValue iX = Patcher.encode(x);
+            Delta.Model.BaseType.IntValue iY = Patcher.encode(y);
 
             LabelSetLocation lsp = new LabelSetLocation(labelMetaObj, iX, iY);
             engine.schedule(lsp);
 
-            Delta.Model.BaseType.StringValue iStr = (Delta.Model.BaseType.StringValue)Patcher.encode(name);
+            Delta.Model.BaseType.StringValue iStr = Patcher.encode(name);
 
             LabelSetName lsn = new LabelSetName(labelMetaObj, iStr);
             engine.schedule(lsn);
@@ -318,13 +318,13 @@ namespace Vie.HUD
             SpriteCreate sc = new SpriteCreate(spriteMetaObj, hudMetaObj);
             engine.schedule(sc);
 
-            Delta.Model.BaseType.IntValue iX = (Delta.Model.BaseType.IntValue)Patcher.encode(x);
-            Delta.Model.BaseType.IntValue iY = (Delta.Model.BaseType.IntValue)Patcher.encode(y);
+            Delta.Model.BaseType.IntValue iX = Patcher.encode(x);
+            Delta.Model.BaseType.IntValue iY = Patcher.encode(y);
 
             SpriteSetLocation ssp = new SpriteSetLocation(spriteMetaObj, iX, iY);
             engine.schedule(ssp);
 
-            Delta.Model.BaseType.StringValue iStr = (Delta.Model.BaseType.StringValue)Patcher.encode(name);
+            Delta.Model.BaseType.StringValue iStr = Patcher.encode(name);
 
             SpriteSetName ssn = new SpriteSetName(spriteMetaObj, iStr);
             engine.schedule(ssn);

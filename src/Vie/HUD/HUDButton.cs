@@ -84,7 +84,7 @@ namespace Vie.HUD
             IMetaObject mmMetaObj = m.getMMEngine().getMetaObject();
             // The trigger is keyed by the button's model name, which is sent as is, even when
             // empty.
-            StringValue name = (StringValue)Patcher.encode(button.name);
+            StringValue name = Patcher.encode(button.name);
 
             MMEngineTrigger op = new MMEngineTrigger(mmMetaObj, name);
             engine.schedule(op);
@@ -103,8 +103,8 @@ namespace Vie.HUD
         {
             IMetaObject buttonMetaObj = button.getMetaObject();
 
-            IntValue iValX = (IntValue)Patcher.encode(x);
-            IntValue iValY = (IntValue)Patcher.encode(y);
+            IntValue iValX = Patcher.encode(x);
+            IntValue iValY = Patcher.encode(y);
 
             ButtonSetLocation bsrl = new ButtonSetLocation(buttonMetaObj, iValX, iValY);
             engine.schedule(bsrl);

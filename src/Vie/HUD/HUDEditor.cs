@@ -431,7 +431,7 @@ namespace Vie.HUD
         private void doButtonSetText(string text)
         {
             IMetaObject buttonMetaObj = button.getMetaObject();
-            StringValue iValt = (StringValue)Patcher.encode(text);
+            StringValue iValt = Patcher.encode(text);
 
             ButtonSetText bst = new ButtonSetText(buttonMetaObj, iValt);
             engine.schedule(bst);
@@ -440,7 +440,7 @@ namespace Vie.HUD
         private void doLabelSetText(string text)
         {
             IMetaObject labelMetaObj = label.getMetaObject();
-            StringValue iValt = (StringValue)Patcher.encode(text);
+            StringValue iValt = Patcher.encode(text);
 
             LabelSetText lst = new LabelSetText(labelMetaObj, iValt);
             engine.schedule(lst);
@@ -449,7 +449,7 @@ namespace Vie.HUD
         private void doButtonSetVisible(bool visible)
         {
             IMetaObject buttonMetaObj = button.getMetaObject();
-            BoolValue iValv = (BoolValue)Patcher.encode(visible);
+            BoolValue iValv = Patcher.encode(visible);
 
             ButtonSetVisible bsv = new ButtonSetVisible(buttonMetaObj, iValv);
             engine.schedule(bsv);
@@ -458,7 +458,7 @@ namespace Vie.HUD
         private void doSpriteSetVisible(bool visible)
         {
             IMetaObject spriteMetaObj = sprite.getMetaObject();
-            BoolValue iValv = (BoolValue)Patcher.encode(visible);
+            BoolValue iValv = Patcher.encode(visible);
 
             SpriteSetVisible ssv = new SpriteSetVisible(spriteMetaObj, iValv);
             engine.schedule(ssv);
@@ -467,7 +467,7 @@ namespace Vie.HUD
         private void doLabelSetVisible(bool visible)
         {
             IMetaObject labelMetaObj = label.getMetaObject();
-            BoolValue iValv = (BoolValue)Patcher.encode(visible);
+            BoolValue iValv = Patcher.encode(visible);
 
             LabelSetVisible lsv = new LabelSetVisible(labelMetaObj, iValv);
             engine.schedule(lsv);

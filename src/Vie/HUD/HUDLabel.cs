@@ -65,7 +65,7 @@ namespace Vie.HUD
 
         private void doSetLocation(int x, int y)
         {
-            engine.schedule(new LabelSetLocation(label.getMetaObject(), (IntValue)Patcher.encode(x), (IntValue)Patcher.encode(y)));
+            engine.schedule(new LabelSetLocation(label.getMetaObject(), Patcher.encode(x), Patcher.encode(y)));
         }
 
         private void show()

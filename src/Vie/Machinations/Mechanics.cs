@@ -506,15 +506,15 @@ namespace Vie.Machinations
             if (srcSlot == 0 && tgtSlot == 0)
             {
                 //Node output and input slots connected
-                ConverterBehavior cb = sNode.behavior as ConverterBehavior;
-                if(cb != null)
+                ConverterBehavior sConverter = sNode.behavior as ConverterBehavior;
+                if(sConverter != null)
                 {
-                    sNode = cb.s;
+                    sNode = sConverter.s;
                 }
-                ConverterBehavior cb2 = tNode.behavior as ConverterBehavior;
-                if (cb2 != null)
+                ConverterBehavior tConverter = tNode.behavior as ConverterBehavior;
+                if (tConverter != null)
                 {
-                    tNode = cb2.d;
+                    tNode = tConverter.d;
                 }
 
                 Edge edge = null;
@@ -564,17 +564,17 @@ namespace Vie.Machinations
         {
             MetaObject<Node> nodeMeta = engine.getPatcher().createMetaObject<Node>();
             IMetaObject programMeta = program.getMetaObject();
-            StringValue sName = (StringValue)Patcher.encode(name);
-            EnumValue nType = (EnumValue)Patcher.encode(nodeType);
-            BoolValue visible = (BoolValue)Patcher.encode(true);
+            StringValue sName = Patcher.encode(name);
+            EnumValue nType = Patcher.encode(nodeType);
+            BoolValue visible = Patcher.encode(true);
 
             NodeCreate nc = new NodeCreate(nodeMeta, programMeta, nType, sName, visible);
             // The location is scheduled after the create, so the node exists before it is
             // positioned.
             engine.schedule(nc);
 
-            IntValue iX = (IntValue)Patcher.encode(x);
-            IntValue iY = (IntValue)Patcher.encode(y);
+            IntValue iX = Patcher.encode(x);
+            IntValue iY = Patcher.encode(y);
 
             NodeSetLocation nsl = new NodeSetLocation(nodeMeta, iX, iY);
             engine.schedule(nsl);
@@ -587,11 +587,10 @@ namespace Vie.Machinations
         {
             MetaObject<Edge> edgeMeta = engine.getPatcher().createMetaObject<Edge>();
             IMetaObject programMeta = program.getMetaObject();
-            StringValue sName = (StringValue)Patcher.encode(name);
+            StringValue sName = Patcher.encode(name);
             IMetaObject sSrc = src.getMetaObject();
             IMetaObject sTgt = tgt.getMetaObject();
-            BoolValue visible = (BoolValue)Patcher.encode(true);
-            EnumValue eType = (EnumValue)Patcher.encode(edgeType);
+            BoolValue visible = Patcher.encode(true);
 
             EdgeCreate ec = new EdgeCreate(edgeMeta, programMeta, sName, sSrc, sTgt, visible);
             engine.schedule(ec);
@@ -606,11 +605,10 @@ namespace Vie.Machinations
             string name = edge.name;
             Node src = edge.src;
             Node tgt = edge.tgt;
-            StringValue sName = (StringValue)Patcher.encode(name);
+            StringValue sName = Patcher.encode(name);
             IMetaObject sSrc = src.getMetaObject();
             IMetaObject sTgt = tgt.getMetaObject();
-            BoolValue visible = (BoolValue)Patcher.encode(edge.visible);
-            EnumValue eType = (EnumValue)Patcher.encode(edge.getT());
+            BoolValue visible = Patcher.encode(edge.visible);
 
             EdgeDelete ed = new EdgeDelete(meta, programMeta, sName, sSrc, sTgt, visible);
             engine.schedule(ed);

@@ -439,14 +439,12 @@ namespace Vie.Machinations
         }
 
         /// <summary>
-        /// The encoded amount and max are not passed to NodeBecomePool, so the pool starts with
+        /// The amount and max are not passed to NodeBecomePool, so the pool starts with
         /// whatever values that operation sets.
         /// </summary>
         private void doBecomePool(int amount, int max)
         {
             IMetaObject nodeMO = node.getMetaObject();
-            IntValue amountIV = (IntValue)Patcher.encode(amount);
-            IntValue maxIV = (IntValue)Patcher.encode(max);
 
             NodeBecomePool becomePool =
                 new NodeBecomePool(nodeMO);
@@ -494,7 +492,7 @@ namespace Vie.Machinations
                 if (program.getNode(name) == null)
                 {
                     IMetaObject nodeMO = node.getMetaObject();
-                    StringValue nameSV =(StringValue) Patcher.encode(name);
+                    StringValue nameSV =Patcher.encode(name);
 
                     NodeSetName rename = new NodeSetName(nodeMO, nameSV);
                     engine.schedule(rename);
@@ -525,7 +523,7 @@ namespace Vie.Machinations
         {
             
             IMetaObject nodeMO = node.getMetaObject();
-            EnumValue whenEV = (EnumValue)Patcher.encode(when);
+            EnumValue whenEV = Patcher.encode(when);
             NodeSetWhen setWhen = new NodeSetWhen(nodeMO, whenEV);
             engine.schedule(setWhen);
         }
@@ -535,7 +533,7 @@ namespace Vie.Machinations
         {
             
             IMetaObject nodeMO = node.getMetaObject();
-            EnumValue actEV = (EnumValue)Patcher.encode(act);
+            EnumValue actEV = Patcher.encode(act);
             NodeSetAct setAct = new NodeSetAct(nodeMO, actEV);
             engine.schedule(setAct);
         }
@@ -543,7 +541,7 @@ namespace Vie.Machinations
         private void doSetHow(How how)
         {
             IMetaObject nodeMO = node.getMetaObject();
-            EnumValue howEV = (EnumValue)Patcher.encode(how);
+            EnumValue howEV = Patcher.encode(how);
             NodeSetHow setHow = new NodeSetHow(nodeMO, howEV);
             engine.schedule(setHow);
         }
@@ -555,7 +553,7 @@ namespace Vie.Machinations
         private void doSetAt(PoolBehavior behavior, int at)
         {
             IMetaObject behaviorMO = behavior.getMetaObject();
-            IntValue atIV = (IntValue)Patcher.encode(at);
+            IntValue atIV = Patcher.encode(at);
             PoolBehaviorSetAt setAt = new PoolBehaviorSetAt(behaviorMO, atIV);
             engine.schedule(setAt);
         }
@@ -563,7 +561,7 @@ namespace Vie.Machinations
         private void doSetMax(PoolBehavior behavior, int max)
         {
             IMetaObject behaviorMO = behavior.getMetaObject();
-            IntValue maxIV = (IntValue)Patcher.encode(max);
+            IntValue maxIV = Patcher.encode(max);
             PoolBehaviorSetMax setMax = new PoolBehaviorSetMax(behaviorMO, maxIV);
             engine.schedule(setMax);
         }
