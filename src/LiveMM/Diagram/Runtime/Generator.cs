@@ -641,7 +641,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       }
       // Patcher.encode turns the model's field value into a BaseType value, which the cast then
       // fixes to StringValue.
-      op.setOldName((BaseType.StringValue)Runtime.Patcher.encode(edge.name));
+      op.setOldName(Runtime.Patcher.encode(edge.name));
       if (edge.src != null) {
         op.setOldSrc(edge.src.getMetaObject());
       }
@@ -656,7 +656,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       }
       // visible is encoded to a BoolValue before any reset step is added, so the stored value is
       // the one from before the delete.
-      op.setOldVisible((BaseType.BoolValue)Runtime.Patcher.encode(edge.visible));
+      op.setOldVisible(Runtime.Patcher.encode(edge.visible));
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeNameField,
                                                   BaseType.NullValue.Null));
@@ -709,7 +709,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Edge edge = (Model.Edge)edgeNode.getObject();
 
       BaseType.StringValue name = op.getName();
-      op.setOldName((BaseType.StringValue)Runtime.Patcher.encode(edge.name));
+      op.setOldName(Runtime.Patcher.encode(edge.name));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeNameField,
@@ -771,7 +771,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Edge edge = (Model.Edge)edgeNode.getObject();
 
       BaseType.EnumValue edgeType = op.getT();
-      op.setOldT((BaseType.EnumValue)Runtime.Patcher.encode(edge.t));
+      op.setOldT(Runtime.Patcher.encode(edge.t));
       
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeTField,
@@ -788,7 +788,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Edge edge = (Model.Edge)edgeNode.getObject();
 
       BaseType.BoolValue visible = op.getVisible();
-      op.setOldVisible((BaseType.BoolValue)Runtime.Patcher.encode(edge.visible));
+      op.setOldVisible(Runtime.Patcher.encode(edge.visible));
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeVisibleField,
                                                   visible));
@@ -813,9 +813,9 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Edge edge = (Model.Edge)edgeNode.getObject();
 
       BaseType.IntValue x = op.getX();
-      op.setOldX((BaseType.IntValue)Runtime.Patcher.encode(edge.x));
+      op.setOldX(Runtime.Patcher.encode(edge.x));
       BaseType.IntValue y = op.getY();
-      op.setOldY((BaseType.IntValue)Runtime.Patcher.encode(edge.y));
+      op.setOldY(Runtime.Patcher.encode(edge.y));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeXField,
@@ -836,7 +836,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Edge edge = (Model.Edge)edgeNode.getObject();
 
       BaseType.StringValue expression = op.getExpression();
-      op.setOldExpression((BaseType.StringValue)Runtime.Patcher.encode(edge.expression));
+      op.setOldExpression(Runtime.Patcher.encode(edge.expression));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)edgeValue,
                                                   EdgeExpressionField,
@@ -1014,9 +1014,9 @@ namespace Delta.LiveMM.Diagram.Runtime {
 
       // Old values are encoded before any reset step is added, so they reflect the node as it
       // stood before the delete.
-      op.setOldT((BaseType.EnumValue)Runtime.Patcher.encode(node.t));
-      op.setOldName((BaseType.StringValue)Runtime.Patcher.encode(node.name));
-      op.setOldVisible((BaseType.BoolValue)Runtime.Patcher.encode(node.visible));
+      op.setOldT(Runtime.Patcher.encode(node.t));
+      op.setOldName(Runtime.Patcher.encode(node.name));
+      op.setOldVisible(Runtime.Patcher.encode(node.visible));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeNameField,
@@ -1108,7 +1108,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.StringValue name = op.getName();
-      op.setOldName((BaseType.StringValue)Runtime.Patcher.encode(node.name));
+      op.setOldName(Runtime.Patcher.encode(node.name));
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeNameField,
                                                   name));
@@ -1128,7 +1128,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.EnumValue nodeType = op.getT();
-      op.setOldT((BaseType.EnumValue)Runtime.Patcher.encode(node.t));
+      op.setOldT(Runtime.Patcher.encode(node.t));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeTField,
@@ -1146,10 +1146,10 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.IntValue x = op.getX();
-      op.setOldX((BaseType.IntValue)Runtime.Patcher.encode(node.x));
+      op.setOldX(Runtime.Patcher.encode(node.x));
 
       BaseType.IntValue y = op.getY();
-      op.setOldY((BaseType.IntValue)Runtime.Patcher.encode(node.y));
+      op.setOldY(Runtime.Patcher.encode(node.y));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeXField,
@@ -1263,7 +1263,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.EnumValue when = op.getWhen();
-      op.setOldWhen((BaseType.EnumValue)Runtime.Patcher.encode(node.when));
+      op.setOldWhen(Runtime.Patcher.encode(node.when));
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeWhenField,
                                                   when));
@@ -1278,7 +1278,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.EnumValue act = op.getAct();
-      op.setOldAct((BaseType.EnumValue)Runtime.Patcher.encode(node.act));
+      op.setOldAct(Runtime.Patcher.encode(node.act));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeActField,
@@ -1294,7 +1294,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.EnumValue how = op.getHow();
-      op.setOldHow((BaseType.EnumValue)Runtime.Patcher.encode(node.how));
+      op.setOldHow(Runtime.Patcher.encode(node.how));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeHowField,
@@ -1310,7 +1310,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.Node node = (Model.Node)nodeNode.getObject();
 
       BaseType.BoolValue visible = op.getVisible();
-      op.setOldVisible((BaseType.BoolValue)Runtime.Patcher.encode(node.visible));
+      op.setOldVisible(Runtime.Patcher.encode(node.visible));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)nodeValue,
                                                   NodeVisibleField,
@@ -1617,7 +1617,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.PoolBehavior behavior = (Model.PoolBehavior)behaviorNode.getObject();
 
       BaseType.IntValue at = op.getAt();
-      op.setOldAt((BaseType.IntValue)Runtime.Patcher.encode(behavior.at));
+      op.setOldAt(Runtime.Patcher.encode(behavior.at));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)behaviorValue,
                                                   PoolBehaviorAtField,
@@ -1635,7 +1635,7 @@ namespace Delta.LiveMM.Diagram.Runtime {
       Model.PoolBehavior behavior = (Model.PoolBehavior)behaviorNode.getObject();
 
       BaseType.IntValue max = op.getMax();
-      op.setOldMax((BaseType.IntValue)Runtime.Patcher.encode(behavior.max));
+      op.setOldMax(Runtime.Patcher.encode(behavior.max));
 
       op.addOperation(new BaseOperation.ObjectSet((BaseType.Path)behaviorValue,
                                                   PoolBehaviorMaxField,
