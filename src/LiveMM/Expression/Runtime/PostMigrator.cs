@@ -58,7 +58,7 @@ namespace Delta.LiveMM.Expression.Runtime
             if (e is Model.BinExp binExp) {
                 // Captures lhs, operator and rhs as they are now, so the BinExpDelete carries
                 // everything its inverse needs to recreate the node.
-                op.addPostEffect(new BinExpDelete(binExp.getMetaObject(), ((Model.Exp) binExp.lhs).getMetaObject(), Patcher.encode(binExp.opr), ((Model.Exp) binExp.rhs).getMetaObject()));
+                op.addPostEffect(new BinExpDelete(binExp.getMetaObject(), binExp.lhs.getMetaObject(), Patcher.encode(binExp.opr), binExp.rhs.getMetaObject()));
             }
             if (e is Model.UnExp unExp) {
                 op.addPostEffect(new UnExpDelete(unExp.getMetaObject(), Patcher.encode(unExp.opr), unExp.exp.getMetaObject()));

@@ -187,8 +187,7 @@ namespace Delta.LiveMM.RTState.Runtime {
             Edge edge               = (Edge)         op.getEdge().getObject();
             NodeInstance source     = (NodeInstance) op.getSrcNodeInstance().getObject();
             NodeInstance target     = (NodeInstance) op.getTgtNodeInstance().getObject();
-            // Cast to int, so a flow amount outside int range cannot be passed to onFlow.
-            int amount              = (int)          op.getAmount().getValue();
+            int amount              = op.getAmount().getValue();
 
             foreach (MMEngineListener listener in listeners.copy()) {
                 if (listener.getMMEngine() == engine) {
