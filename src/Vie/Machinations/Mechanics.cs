@@ -114,7 +114,7 @@ namespace Vie.Machinations
         {
             if(evt is InputEventMouseButton mbevt)
             { 
-                if(mbevt.ButtonIndex == 1)
+                if(mbevt.ButtonIndex == (int)ButtonList.Left)
                 {
                     if(mbevt.Pressed == false)
                     {
@@ -462,9 +462,9 @@ namespace Vie.Machinations
         {
             if (evt is InputEventKey e)
             {
-                // Deletes every selected graph node when this key code is pressed, once: its release
+                // Deletes every selected graph node when Backspace is pressed, once: its release
                 // and echoes do nothing.
-                if (e.Pressed && !e.Echo && e.Scancode == 16777220)
+                if (e.Pressed && !e.Echo && e.Scancode == (int)KeyList.Backspace)
                 {
                     // Each doDelete only schedules an operation, so the children list is not
                     // changed while it is being iterated here.
