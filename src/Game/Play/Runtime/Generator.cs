@@ -35,23 +35,23 @@ namespace Delta.Game.Play.Runtime {
         /// </summary>
         public void visit(ButtonInstanceCreate op) {
             ID biId = op.getBi().getKey();
-            Value biPath = new Path(biId);
+            Path biPath = new Path(biId);
             
             // The game and button objects are cast but never used. An unexpected object type fails
             // here with an InvalidCastException before any operation is added.
             IMetaObject game = op.getGame();
-            Value gamePath = new Path(game.getKey());
+            Path gamePath = new Path(game.getKey());
             VieGame gameObject = (VieGame) game.getObject();
             
             IMetaObject button = op.getButton();
-            Value buttonPath = new Path(button.getKey());
+            Path buttonPath = new Path(button.getKey());
             Button buttonObject = (Button) button.getObject();
             
             // The object is created first and its fields are set afterwards. Reversing this order
             // would set fields on a path that does not exist yet.
             op.addOperation(new ObjectCreate(biId, ButtonInstanceType));
-            op.addOperation(new ObjectSet((Path) biPath, ButtonInstanceGameField, gamePath));
-            op.addOperation(new ObjectSet((Path) biPath, ButtonInstanceButtonField, buttonPath));
+            op.addOperation(new ObjectSet(biPath, ButtonInstanceGameField, gamePath));
+            op.addOperation(new ObjectSet(biPath, ButtonInstanceButtonField, buttonPath));
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaBi = op.getBi();
             
             ID biId = metaBi.getKey();
-            Value biPath = new Path(biId);
+            Path biPath = new Path(biId);
             
             ButtonInstance bi = (ButtonInstance) metaBi.getObject();
             // A null link is recorded as null rather than skipped. The old value on the operation
@@ -83,8 +83,8 @@ namespace Delta.Game.Play.Runtime {
             
             // References are cleared before the delete, so the object is deleted with no outgoing
             // links and the inverted sequence recreates it before relinking.
-            op.addOperation(new ObjectSet((Path) biPath, ButtonInstanceGameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) biPath, ButtonInstanceButtonField, NullValue.Null));
+            op.addOperation(new ObjectSet(biPath, ButtonInstanceGameField, NullValue.Null));
+            op.addOperation(new ObjectSet(biPath, ButtonInstanceButtonField, NullValue.Null));
             op.addOperation(new ObjectDelete(biId, ButtonInstanceType));
         }
         
@@ -100,23 +100,23 @@ namespace Delta.Game.Play.Runtime {
         /// </summary>
         public void visit(LabelInstanceCreate op) {
             ID liId = op.getLi().getKey();
-            Value liPath = new Path(liId);
+            Path liPath = new Path(liId);
             
             IMetaObject game = op.getGame();
-            Value gamePath = new Path(game.getKey());
+            Path gamePath = new Path(game.getKey());
             VieGame gameObject = (VieGame) game.getObject();
             
             IMetaObject label = op.getLabel();
-            Value labelPath = new Path(label.getKey());
+            Path labelPath = new Path(label.getKey());
             Label labelObject = (Label) label.getObject();
             
             op.addOperation(new ObjectCreate(liId, LabelInstanceType));
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceGameField, gamePath));
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceLabelField, labelPath));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceGameField, gamePath));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceLabelField, labelPath));
             // The amount is set explicitly to 0 so a fresh instance has a defined value. The
             // delete case resets it to 0 as well, so the create and delete sequences mirror each
             // other.
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceAmountField, new IntValue(0)));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceAmountField, new IntValue(0)));
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaLi = op.getLi();
             
             ID liId = metaLi.getKey();
-            Value liPath = new Path(liId);
+            Path liPath = new Path(liId);
             
             LabelInstance li = (LabelInstance) metaLi.getObject();
             if (li.game != null) {
@@ -144,9 +144,9 @@ namespace Delta.Game.Play.Runtime {
                 op.setOldLabel(null);
             }
             
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceGameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceLabelField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceAmountField, new IntValue(0)));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceGameField, NullValue.Null));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceLabelField, NullValue.Null));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceAmountField, new IntValue(0)));
             op.addOperation(new ObjectDelete(liId, LabelInstanceType));
         }
 
@@ -158,7 +158,7 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaLi = op.getLi();
             
             ID liId = metaLi.getKey();
-            Value liPath = new Path(liId);
+            Path liPath = new Path(liId);
             
             LabelInstance li = (LabelInstance) metaLi.getObject();
             IntValue intValue = op.getAmount();
@@ -166,7 +166,7 @@ namespace Delta.Game.Play.Runtime {
             // Patcher.encode turns the raw int into a Value, and the cast assumes it yields an
             // IntValue.
             op.setOldAmount(Patcher.encode(li.amount));
-            op.addOperation(new ObjectSet((Path) liPath, LabelInstanceAmountField, intValue));
+            op.addOperation(new ObjectSet(liPath, LabelInstanceAmountField, intValue));
         }
         
         public void visit(LabelInstanceUpdate op) { }
@@ -177,20 +177,20 @@ namespace Delta.Game.Play.Runtime {
         /// </summary>
         public void visit(SpriteInstanceCreate op) {
             ID siId = op.getSi().getKey();
-            Value siPath = new Path(siId);
+            Path siPath = new Path(siId);
             
             IMetaObject game = op.getGame();
-            Value gamePath = new Path(game.getKey());
+            Path gamePath = new Path(game.getKey());
             VieGame gameObject = (VieGame) game.getObject();
             
             IMetaObject sprite = op.getSprite();
-            Value spritePath = new Path(sprite.getKey());
+            Path spritePath = new Path(sprite.getKey());
             Sprite spriteObject = (Sprite) sprite.getObject();
             
             op.addOperation(new ObjectCreate(siId, SpriteInstanceType));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceGameField, gamePath));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceSpriteField, spritePath));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceAmountField, new IntValue(0)));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceGameField, gamePath));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceSpriteField, spritePath));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceAmountField, new IntValue(0)));
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaSi = op.getSi();
             
             ID siId = metaSi.getKey();
-            Value siPath = new Path(siId);
+            Path siPath = new Path(siId);
             
             SpriteInstance si = (SpriteInstance) metaSi.getObject();
             if (si.game != null) {
@@ -217,9 +217,9 @@ namespace Delta.Game.Play.Runtime {
                 op.setOldSprite(null);
             }
             
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceAmountField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceGameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceSpriteField, NullValue.Null));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceAmountField, new IntValue(0)));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceGameField, NullValue.Null));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceSpriteField, NullValue.Null));
             op.addOperation(new ObjectDelete(siId, SpriteInstanceType));
         }
 
@@ -231,13 +231,13 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaSi = op.getSi();
             
             ID siId = metaSi.getKey();
-            Value siPath = new Path(siId);
+            Path siPath = new Path(siId);
             
             SpriteInstance si = (SpriteInstance) metaSi.getObject();
             IntValue intValue = op.getAmount();
             
             op.setOldAmount(Patcher.encode(si.amount));
-            op.addOperation(new ObjectSet((Path) siPath, SpriteInstanceAmountField, intValue));
+            op.addOperation(new ObjectSet(siPath, SpriteInstanceAmountField, intValue));
         }
         
         public void visit(SpriteInstanceUpdate op) { }
@@ -248,28 +248,28 @@ namespace Delta.Game.Play.Runtime {
         /// </summary>
         public void visit(VieGameCreate op) {
             ID gameId = op.getG().getKey();
-            Value gamePath = new Path(gameId);
+            Path gamePath = new Path(gameId);
             
             // Calling createMetaObject during generation allocates a new map key each time this
             // visitor runs for the same operation.
             ID elementsId = patcher.createMetaObject<Map<HUDElement, GameElement>>().getKey();
-            Value elementsPath = new Path(elementsId);
+            Path elementsPath = new Path(elementsId);
             
             IMetaObject metaHUD = op.getHud();
-            Value hudPath = new Path(metaHUD.getKey());
+            Path hudPath = new Path(metaHUD.getKey());
             HUD hud = (HUD) metaHUD.getObject();
             
             IMetaObject metaEngine = op.getEngine();
-            Value enginePath = new Path(metaEngine.getKey());
+            Path enginePath = new Path(metaEngine.getKey());
             MMEngine engine = (MMEngine) metaEngine.getObject();
 
             // Both objects are created before the game's elements field points at the map, so the
             // path it stores already exists.
             op.addOperation(new ObjectCreate(gameId, VieGameType));
             op.addOperation(new ObjectCreate(elementsId, VieGameElementsType));
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameElementsField, elementsPath));
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameHudField, hudPath));
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameEngineField, enginePath));
+            op.addOperation(new ObjectSet(gamePath, VieGameElementsField, elementsPath));
+            op.addOperation(new ObjectSet(gamePath, VieGameHudField, hudPath));
+            op.addOperation(new ObjectSet(gamePath, VieGameEngineField, enginePath));
         }
 
         /// <summary>
@@ -280,14 +280,14 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaGame = op.getG();
             
             ID gameId = metaGame.getKey();
-            Value gamePath = new Path(gameId);
+            Path gamePath = new Path(gameId);
             
             VieGame game = (VieGame) metaGame.getObject();
             
             // The game must have an elements map. A null from getElements throws here before any
             // operation is added.
             ID elementsId = game.getElements().getMetaObject().getKey();
-            Value elementsPath = new Path(elementsId);
+            Path elementsPath = new Path(elementsId);
             
             if (game.hud != null) {
                 op.setOldHud(game.hud.getMetaObject());
@@ -303,9 +303,9 @@ namespace Delta.Game.Play.Runtime {
                 op.setOldEngine(null);
             }
             
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameEngineField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameHudField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) gamePath, VieGameElementsField, NullValue.Null));
+            op.addOperation(new ObjectSet(gamePath, VieGameEngineField, NullValue.Null));
+            op.addOperation(new ObjectSet(gamePath, VieGameHudField, NullValue.Null));
+            op.addOperation(new ObjectSet(gamePath, VieGameElementsField, NullValue.Null));
             op.addOperation(new ObjectDelete(elementsId, VieGameElementsType));
             op.addOperation(new ObjectDelete(gameId, VieGameType));
         }
@@ -326,25 +326,25 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaGame = op.getG();
             
             ID gameId = metaGame.getKey();
-            Value gamePath = new Path(gameId);
+            Path gamePath = new Path(gameId);
             
             VieGame game = (VieGame) metaGame.getObject();
             
             ID elementsId = game.getElements().getMetaObject().getKey();
-            Value elementsPath = new Path(elementsId);
+            Path elementsPath = new Path(elementsId);
             
             IMetaObject hudElement = op.getHudElement();
-            Value hudElementPath = new Path(hudElement.getKey());
+            Path hudElementPath = new Path(hudElement.getKey());
             HUDElement hudElementObject = (HUDElement) hudElement.getObject();
             
             IMetaObject element = op.getElement();
-            Value elementPath = new Path(element.getKey());
+            Path elementPath = new Path(element.getKey());
             GameElement elementObject = (GameElement) element.getObject();
             
             // The key is the HUD element's path and the value is the game element's path. Adding
             // the same HUD element twice issues a second MapAdd for a key that is already present.
-            op.addOperation(new MapAdd((Path) elementsPath, hudElementPath));
-            op.addOperation(new MapSet((Path) elementsPath, hudElementPath, elementPath));
+            op.addOperation(new MapAdd(elementsPath, hudElementPath));
+            op.addOperation(new MapSet(elementsPath, hudElementPath, elementPath));
         }
 
         /// <summary>
@@ -355,19 +355,19 @@ namespace Delta.Game.Play.Runtime {
             IMetaObject metaGame = op.getG();
             
             ID gameId = metaGame.getKey();
-            Value gamePath = new Path(gameId);
+            Path gamePath = new Path(gameId);
             
             VieGame game = (VieGame) metaGame.getObject();
             
             ID elementsId = game.getElements().getMetaObject().getKey();
-            Value elementsPath = new Path(elementsId);
+            Path elementsPath = new Path(elementsId);
             
             IMetaObject hudElement = op.getHudElement();
-            Value hudElementPath = new Path(hudElement.getKey());
+            Path hudElementPath = new Path(hudElement.getKey());
             HUDElement hudElementObject = (HUDElement) hudElement.getObject();
             
-            op.addOperation(new MapSet((Path) elementsPath, hudElementPath, NullValue.Null));
-            op.addOperation(new MapRemove((Path) elementsPath, hudElementPath));
+            op.addOperation(new MapSet(elementsPath, hudElementPath, NullValue.Null));
+            op.addOperation(new MapRemove(elementsPath, hudElementPath));
         }
         
         public void visit(VieGameUpdateAmount op) { }

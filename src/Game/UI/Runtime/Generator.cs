@@ -201,43 +201,43 @@ namespace Delta.Game.UI.Runtime
         public void visit(ButtonCreate op)
         {
             ID bid = op.getB().getKey();
-            Value b = new Path(bid);
+            Path b = new Path(bid);
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
+            Path h = new Path(hmo.getKey());
             HUD hud = (HUD) hmo.getObject();
 
             op.addOperation(new ObjectCreate(bid, ButtonType));
             // Name, and text below, are first set to null and then to the empty string. The
             // emitted sequence therefore passes through null before settling on "". A new button
             // always ends up with an empty name and text, hidden, at (0, 0).
-            op.addOperation(new ObjectSet((Path) b, ButtonNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) b, ButtonNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) b, ButtonTextField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) b, ButtonTextField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) b, ButtonVisibleField, new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) b, ButtonXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) b, ButtonYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) b, ButtonHudField, h));
+            op.addOperation(new ObjectSet(b, ButtonNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(b, ButtonNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(b, ButtonTextField, NullValue.Null));
+            op.addOperation(new ObjectSet(b, ButtonTextField, new StringValue("")));
+            op.addOperation(new ObjectSet(b, ButtonVisibleField, new BoolValue(false)));
+            op.addOperation(new ObjectSet(b, ButtonXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(b, ButtonYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(b, ButtonHudField, h));
         }
 
         public void visit(ButtonDelete op)
         {
             IMetaObject bmo = op.getB();
             ID bid = bmo.getKey();
-            Value b = new Path(bid);
+            Path b = new Path(bid);
             Button button = (Button) bmo.getObject();
 
             // Delete walks the fields back: string fields go to "" and then to null, and hud goes
             // to null. This mirrors the create sequence in reverse, so the object holds only
             // default values when ObjectDelete is emitted as the final step.
-            op.addOperation(new ObjectSet((Path) b, ButtonTextField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) b, ButtonTextField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) b, ButtonVisibleField, new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) b, ButtonNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) b, ButtonNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) b, ButtonXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) b, ButtonYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) b, ButtonHudField, NullValue.Null));
+            op.addOperation(new ObjectSet(b, ButtonTextField, new StringValue("")));
+            op.addOperation(new ObjectSet(b, ButtonTextField, NullValue.Null));
+            op.addOperation(new ObjectSet(b, ButtonVisibleField, new BoolValue(false)));
+            op.addOperation(new ObjectSet(b, ButtonNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(b, ButtonNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(b, ButtonXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(b, ButtonYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(b, ButtonHudField, NullValue.Null));
             // Must stay last. Every set above addresses the object by path, so the object has to
             // exist while those sets are emitted.
             op.addOperation(new ObjectDelete(bid, ButtonType));
@@ -246,7 +246,7 @@ namespace Delta.Game.UI.Runtime
         public void visit(ButtonSetName op)
         {
             IMetaObject bmo = op.getB();
-            Value b = new Path(bmo.getKey());
+            Path b = new Path(bmo.getKey());
             Button button = (Button) bmo.getObject();
             StringValue name = op.getName();
 
@@ -256,13 +256,13 @@ namespace Delta.Game.UI.Runtime
             // StringValue.
             op.setOldName(Patcher.encode(button.name));
 
-            op.addOperation(new ObjectSet((Path) b, ButtonNameField, name));
+            op.addOperation(new ObjectSet(b, ButtonNameField, name));
         }
         
         public void visit(ButtonSetLocation op)
         {
             IMetaObject bmo = op.getB();
-            Value b = new Path(bmo.getKey());
+            Path b = new Path(bmo.getKey());
             Button button = (Button) bmo.getObject();
             IntValue x = op.getX();
 
@@ -273,32 +273,32 @@ namespace Delta.Game.UI.Runtime
             IntValue y = op.getY();
             op.setOldY(Patcher.encode(button.y));
 
-            op.addOperation(new ObjectSet((Path) b, ButtonXField, x));
-            op.addOperation(new ObjectSet((Path) b, ButtonYField, y));
+            op.addOperation(new ObjectSet(b, ButtonXField, x));
+            op.addOperation(new ObjectSet(b, ButtonYField, y));
         }
         
         public void visit(ButtonSetText op)
         {
             IMetaObject bmo = op.getB();
-            Value b = new Path(bmo.getKey());
+            Path b = new Path(bmo.getKey());
             Button button = (Button) bmo.getObject();
             StringValue text = op.getText();
 
             op.setOldText(Patcher.encode(button.text));
 
-            op.addOperation(new ObjectSet((Path) b, ButtonTextField, text));
+            op.addOperation(new ObjectSet(b, ButtonTextField, text));
         }
         
         public void visit(ButtonSetVisible op)
         {
             IMetaObject bmo = op.getB();
-            Value b = new Path(bmo.getKey());
+            Path b = new Path(bmo.getKey());
             Button button = (Button) bmo.getObject();
             BoolValue visible = op.getVisible();
 
             op.setOldVisible(Patcher.encode(button.visible));
 
-            op.addOperation(new ObjectSet((Path) b, ButtonVisibleField, visible));
+            op.addOperation(new ObjectSet(b, ButtonVisibleField, visible));
         }
 
         /// <summary>
@@ -309,24 +309,24 @@ namespace Delta.Game.UI.Runtime
         public void visit(HUDCreate op)
         {
             ID hmoid = op.getHud().getKey();
-            Value hmo = new Path(hmoid);
+            Path hmo = new Path(hmoid);
             ID eid = patcher.createMetaObject<Set<HUDElement>>().getKey();
-            Value e = new Path(eid);
+            Path e = new Path(eid);
             ID gid = patcher.createMetaObject<Set<VieGame>>().getKey();
-            Value g = new Path(gid);
+            Path g = new Path(gid);
             IMetaObject pmo = op.getProgram();
-            Value p = new Path(pmo.getKey());
+            Path p = new Path(pmo.getKey());
             Program program = (Program) pmo.getObject();
 
             // Order matters here. The HUD is created before any field on it is set. Each set
             // object is created before the HUD field that refers to it, so no field ever names an
             // object that does not exist yet.
             op.addOperation(new ObjectCreate(hmoid, HUDType));
-            op.addOperation(new ObjectSet((Path) hmo, HUDProgramField, p));
+            op.addOperation(new ObjectSet(hmo, HUDProgramField, p));
             op.addOperation(new ObjectCreate(eid, HUDElementsType));
-            op.addOperation(new ObjectSet((Path) hmo, HUDElementsField, e));
+            op.addOperation(new ObjectSet(hmo, HUDElementsField, e));
             op.addOperation(new ObjectCreate(gid, HUDGamesType));
-            op.addOperation(new ObjectSet((Path) hmo, HUDGamesField, g));
+            op.addOperation(new ObjectSet(hmo, HUDGamesField, g));
                 
         }
 
@@ -338,15 +338,15 @@ namespace Delta.Game.UI.Runtime
         {
             IMetaObject hmo = op.getHud();
             ID hmoid = hmo.getKey();
-            Value h = new Path(hmoid);
+            Path h = new Path(hmoid);
             HUD hud = (HUD) hmo.getObject();
             
             // The set keys are read from the live HUD before any delete step is emitted, because
             // the object graph they come from is what gets torn down.
             ID eid = hud.getElements().getMetaObject().getKey();
-            Value e = new Path(eid);
+            Path e = new Path(eid);
             ID gid = hud.getGames().getMetaObject().getKey();
-            Value g = new Path(gid);
+            Path g = new Path(gid);
 
             // The old program is recorded so undo can restore the link. When the HUD has no
             // program, null is stored explicitly, so undo leaves the link empty instead of reusing
@@ -357,9 +357,9 @@ namespace Delta.Game.UI.Runtime
         		op.setOldProgram(null);
         	}
             
-            op.addOperation(new ObjectSet((Path) h, HUDProgramField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) h, HUDElementsField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) h, HUDGamesField, NullValue.Null));
+            op.addOperation(new ObjectSet(h, HUDProgramField, NullValue.Null));
+            op.addOperation(new ObjectSet(h, HUDElementsField, NullValue.Null));
+            op.addOperation(new ObjectSet(h, HUDGamesField, NullValue.Null));
             op.addOperation(new ObjectDelete(eid, HUDElementsType));
             op.addOperation(new ObjectDelete(gid, HUDGamesType));
             op.addOperation(new ObjectDelete(hmoid, HUDType));
@@ -392,27 +392,27 @@ namespace Delta.Game.UI.Runtime
         public void visit(HUDAddElement op)
         {
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
-            Value e = new Path(((HUD) hmo.getObject()).getElements().getMetaObject().getKey());
+            Path h = new Path(hmo.getKey());
+            Path e = new Path(((HUD) hmo.getObject()).getElements().getMetaObject().getKey());
             IMetaObject emo = op.getE();
-            Value em = new Path(emo.getKey());
+            Path em = new Path(emo.getKey());
             HUDElement element = (HUDElement) emo.getObject();
 
             // The element is added by path. It must already exist as an object, for example from
             // an earlier create step.
-            op.addOperation(new SetAdd((Path) e, em));
+            op.addOperation(new SetAdd(e, em));
         }
 
         public void visit(HUDRemoveElement op)
         {
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
-            Value e = new Path(((HUD) hmo.getObject()).getElements().getMetaObject().getKey());
+            Path h = new Path(hmo.getKey());
+            Path e = new Path(((HUD) hmo.getObject()).getElements().getMetaObject().getKey());
             IMetaObject emo = op.getE();
-            Value em = new Path(emo.getKey());
+            Path em = new Path(emo.getKey());
             HUDElement element = (HUDElement) emo.getObject();
 
-            op.addOperation(new SetRemove((Path) e, em));
+            op.addOperation(new SetRemove(e, em));
         }
 
         /// <summary>
@@ -422,25 +422,25 @@ namespace Delta.Game.UI.Runtime
         public void visit(HUDAddGame op)
         {
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
-            Value g = new Path(((HUD) hmo.getObject()).getGames().getMetaObject().getKey());
+            Path h = new Path(hmo.getKey());
+            Path g = new Path(((HUD) hmo.getObject()).getGames().getMetaObject().getKey());
             IMetaObject gmo = op.getG();
-            Value gm = new Path(gmo.getKey());
+            Path gm = new Path(gmo.getKey());
             VieGame game = (VieGame) gmo.getObject();
 
-            op.addOperation(new SetAdd((Path) g, gm));
+            op.addOperation(new SetAdd(g, gm));
         }
 
         public void visit(HUDRemoveGame op)
         {
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
-            Value g = new Path(((HUD) hmo.getObject()).getGames().getMetaObject().getKey());
+            Path h = new Path(hmo.getKey());
+            Path g = new Path(((HUD) hmo.getObject()).getGames().getMetaObject().getKey());
             IMetaObject gmo = op.getG();
-            Value gm = new Path(gmo.getKey());
+            Path gm = new Path(gmo.getKey());
             VieGame game = (VieGame) gmo.getObject();
 
-            op.addOperation(new SetRemove((Path) g, gm));
+            op.addOperation(new SetRemove(g, gm));
         }
 
         public void visit(HUDElementDelete op)
@@ -454,46 +454,46 @@ namespace Delta.Game.UI.Runtime
         public void visit(LabelCreate op)
         {
             ID lid = op.getL().getKey();
-            Value l = new Path(lid);
+            Path l = new Path(lid);
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
+            Path h = new Path(hmo.getKey());
             HUD hud = (HUD) hmo.getObject();
 
             op.addOperation(new ObjectCreate(lid, LabelType));
-            op.addOperation(new ObjectSet((Path) l, LabelTextField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) l, LabelTextField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) l, LabelNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) l, LabelNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) l, LabelVisibleField, new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) l, LabelXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) l, LabelYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) l, LabelHudField, h));
+            op.addOperation(new ObjectSet(l, LabelTextField, NullValue.Null));
+            op.addOperation(new ObjectSet(l, LabelTextField, new StringValue("")));
+            op.addOperation(new ObjectSet(l, LabelNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(l, LabelNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(l, LabelVisibleField, new BoolValue(false)));
+            op.addOperation(new ObjectSet(l, LabelXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(l, LabelYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(l, LabelHudField, h));
         }
 
         public void visit(LabelDelete op)
         {
             IMetaObject lmo = op.getL();
             ID lid = lmo.getKey();
-            Value l = new Path(lid);
+            Path l = new Path(lid);
             Label label = (Label) lmo.getObject();
             
             // This is the same teardown order as for buttons: fields go back to their defaults,
             // hud is cleared, and ObjectDelete comes last.
-            op.addOperation(new ObjectSet((Path) l, LabelTextField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) l, LabelTextField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) l, LabelNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) l, LabelNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) l, LabelVisibleField, new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) l, LabelXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) l, LabelYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) l, LabelHudField, NullValue.Null));
+            op.addOperation(new ObjectSet(l, LabelTextField, new StringValue("")));
+            op.addOperation(new ObjectSet(l, LabelTextField, NullValue.Null));
+            op.addOperation(new ObjectSet(l, LabelNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(l, LabelNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(l, LabelVisibleField, new BoolValue(false)));
+            op.addOperation(new ObjectSet(l, LabelXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(l, LabelYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(l, LabelHudField, NullValue.Null));
             op.addOperation(new ObjectDelete(lid, LabelType));
         }
 
         public void visit(LabelSetName op)
         {
             IMetaObject lmo = op.getL();
-            Value l = new Path(lmo.getKey());
+            Path l = new Path(lmo.getKey());
             Label label = (Label) lmo.getObject();
             StringValue name = op.getName();
             
@@ -501,13 +501,13 @@ namespace Delta.Game.UI.Runtime
             // undo needs.
             op.setOldName(Patcher.encode(label.name));
 
-            op.addOperation(new ObjectSet((Path) l, LabelNameField, name));
+            op.addOperation(new ObjectSet(l, LabelNameField, name));
         }
 
         public void visit(LabelSetLocation op)
         {
             IMetaObject lmo = op.getL();
-            Value l = new Path(lmo.getKey());
+            Path l = new Path(lmo.getKey());
             Label label = (Label) lmo.getObject();
             IntValue x = op.getX();
 
@@ -517,32 +517,32 @@ namespace Delta.Game.UI.Runtime
             IntValue y= op.getY();
             op.setOldY(Patcher.encode(label.y));
 
-            op.addOperation(new ObjectSet((Path) l, LabelXField, x));
-            op.addOperation(new ObjectSet((Path) l, LabelYField, y));
+            op.addOperation(new ObjectSet(l, LabelXField, x));
+            op.addOperation(new ObjectSet(l, LabelYField, y));
         }
 
         public void visit(LabelSetText op)
         {
             IMetaObject lmo = op.getL();
-            Value l = new Path(lmo.getKey());
+            Path l = new Path(lmo.getKey());
             Label label = (Label) lmo.getObject();
             StringValue text = op.getText();
             
             op.setOldText(Patcher.encode(label.text));
 
-            op.addOperation(new ObjectSet((Path) l, LabelTextField, text));
+            op.addOperation(new ObjectSet(l, LabelTextField, text));
         }
 
         public void visit(LabelSetVisible op)
         {
             IMetaObject lmo = op.getL();
-            Value l = new Path(lmo.getKey());
+            Path l = new Path(lmo.getKey());
             Label label = (Label) lmo.getObject();
             BoolValue visible = op.getVisible();
             
             op.setOldVisible(Patcher.encode(label.visible));
 
-            op.addOperation(new ObjectSet((Path) l, LabelVisibleField, visible));
+            op.addOperation(new ObjectSet(l, LabelVisibleField, visible));
         }
 
         /// <summary>
@@ -553,58 +553,58 @@ namespace Delta.Game.UI.Runtime
         public void visit(SpriteCreate op)
         {
             ID sid = op.getS().getKey();
-            Value s = new Path(sid);
+            Path s = new Path(sid);
             IMetaObject hmo = op.getHud();
-            Value h = new Path(hmo.getKey());
+            Path h = new Path(hmo.getKey());
             HUD hud = (HUD) hmo.getObject();
 
             op.addOperation(new ObjectCreate(sid, SpriteType));
-            op.addOperation(new ObjectSet((Path) s, SpriteVisibleField,new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) s, SpriteNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) s, SpriteNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) s, SpriteXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) s, SpriteYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) s, SpriteHudField, h));
-            op.addOperation(new ObjectSet((Path) s, SpriteImageField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) s, SpriteImageField, new StringValue("")));
+            op.addOperation(new ObjectSet(s, SpriteVisibleField,new BoolValue(false)));
+            op.addOperation(new ObjectSet(s, SpriteNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(s, SpriteNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(s, SpriteXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(s, SpriteYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(s, SpriteHudField, h));
+            op.addOperation(new ObjectSet(s, SpriteImageField, NullValue.Null));
+            op.addOperation(new ObjectSet(s, SpriteImageField, new StringValue("")));
         }
 
         public void visit(SpriteDelete op)
         {
             IMetaObject smo = op.getS();
             ID sid = smo.getKey();
-            Value s = new Path(sid);
+            Path s = new Path(sid);
             Sprite sprite = (Sprite) smo.getObject();
             
             // Teardown ends with hud cleared and then ObjectDelete, matching the other element
             // kinds.
-            op.addOperation(new ObjectSet((Path) s, SpriteVisibleField, new BoolValue(false)));
-            op.addOperation(new ObjectSet((Path) s, SpriteXField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) s, SpriteYField, new IntValue(0)));
-            op.addOperation(new ObjectSet((Path) s, SpriteNameField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) s, SpriteNameField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) s, SpriteImageField, new StringValue("")));
-            op.addOperation(new ObjectSet((Path) s, SpriteImageField, NullValue.Null));
-            op.addOperation(new ObjectSet((Path) s, SpriteHudField, NullValue.Null));
+            op.addOperation(new ObjectSet(s, SpriteVisibleField, new BoolValue(false)));
+            op.addOperation(new ObjectSet(s, SpriteXField, new IntValue(0)));
+            op.addOperation(new ObjectSet(s, SpriteYField, new IntValue(0)));
+            op.addOperation(new ObjectSet(s, SpriteNameField, new StringValue("")));
+            op.addOperation(new ObjectSet(s, SpriteNameField, NullValue.Null));
+            op.addOperation(new ObjectSet(s, SpriteImageField, new StringValue("")));
+            op.addOperation(new ObjectSet(s, SpriteImageField, NullValue.Null));
+            op.addOperation(new ObjectSet(s, SpriteHudField, NullValue.Null));
             op.addOperation(new ObjectDelete(sid, SpriteType));
         }
 
         public void visit(SpriteSetName op)
         {
             IMetaObject smo = op.getS();
-            Value s = new Path(smo.getKey());
+            Path s = new Path(smo.getKey());
             Sprite sprite = (Sprite) smo.getObject();
             StringValue name = op.getName();
 
             op.setOldName(Patcher.encode(sprite.name));
 
-            op.addOperation(new ObjectSet((Path) s, SpriteNameField, name));
+            op.addOperation(new ObjectSet(s, SpriteNameField, name));
         }
 
         public void visit(SpriteSetImage op)
         {
             IMetaObject smo = op.getS();
-            Value s = new Path(smo.getKey());
+            Path s = new Path(smo.getKey());
             Sprite sprite = (Sprite) smo.getObject();
             StringValue image = op.getImage();
 
@@ -612,13 +612,13 @@ namespace Delta.Game.UI.Runtime
             // so the swap can be undone.
             op.setOldImage(Patcher.encode(sprite.image));
 
-            op.addOperation(new ObjectSet((Path) s, SpriteImageField, image));
+            op.addOperation(new ObjectSet(s, SpriteImageField, image));
         }
 
         public void visit(SpriteSetLocation op)
         {
             IMetaObject smo = op.getS();
-            Value s = new Path(smo.getKey());
+            Path s = new Path(smo.getKey());
             Sprite sprite = (Sprite) smo.getObject();
             IntValue x = op.getX();
 
@@ -628,20 +628,20 @@ namespace Delta.Game.UI.Runtime
             IntValue y= op.getY();
             op.setOldY(Patcher.encode(sprite.y));
 
-            op.addOperation(new ObjectSet((Path) s, SpriteXField, x));
-            op.addOperation(new ObjectSet((Path) s, SpriteYField, y));
+            op.addOperation(new ObjectSet(s, SpriteXField, x));
+            op.addOperation(new ObjectSet(s, SpriteYField, y));
         }
 
         public void visit(SpriteSetVisible op)
         {
             IMetaObject smo = op.getS();
-            Value s = new Path(smo.getKey());
+            Path s = new Path(smo.getKey());
             Sprite sprite = (Sprite) smo.getObject();
             BoolValue visible = op.getVisible();
             
             op.setOldVisible(Patcher.encode(sprite.visible));
 
-            op.addOperation(new ObjectSet((Path) s, SpriteVisibleField, visible));
+            op.addOperation(new ObjectSet(s, SpriteVisibleField, visible));
         }
     }
 }
