@@ -195,9 +195,7 @@ namespace Vie
         // Read access methods
         public String getProgram()
         {
-            var ps = programMeta.getObject<Program>();
-            var program = ps.ToString();
-            return program;
+            return programMeta.getObject<Program>().ToString();
         }
 
         public Delta.Runtime.Engine getEngine()

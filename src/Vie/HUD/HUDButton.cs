@@ -106,8 +106,8 @@ namespace Vie.HUD
             IntValue iValX = Patcher.encode(x);
             IntValue iValY = Patcher.encode(y);
 
-            ButtonSetLocation bsrl = new ButtonSetLocation(buttonMetaObj, iValX, iValY);
-            engine.schedule(bsrl);
+            ButtonSetLocation bsl = new ButtonSetLocation(buttonMetaObj, iValX, iValY);
+            engine.schedule(bsl);
         }
 
         public void onDelete(Delta.Game.UI.Model.HUD hud)

@@ -153,10 +153,10 @@ namespace Vie.Play
             {
                 for (int i = amount; i >= 0; i--)
                 {
-                    string l = spriteName + i;
-                    if (HasNode(l))
+                    string nodeName = spriteName + i;
+                    if (HasNode(nodeName))
                     {
-                        var curSprite = GetNode<Godot.Sprite>(l);
+                        var curSprite = GetNode<Godot.Sprite>(nodeName);
                         // The old sprite is hidden only after a match is found, so a miss falls
                         // through to the hide below.
                         if (theSprite != null)
